@@ -1,0 +1,52 @@
+using System;
+using System.IO;
+using System.Text;
+using System.Xml;
+using System.Xml.Serialization;
+
+namespace OutlookMailItemTaskPane.Helpers
+{
+	public static class XmlHelper
+	{
+		internal static string Serialize<T>(T obj) where T : class
+		{
+			// The UTF-8 writer makes the declaration say utf-8, even though the result is a .NET
+			// string.
+			using (var stringWriter = new StringWriterWithEncoding(Encoding.UTF8))
+			{
+				var ws = new XmlWriterSettings
+				{
+					Indent = false,
+					Encoding = Encoding.UTF8,
+					NewLineHandling = NewLineHandling.None,
+					NewLineChars = "",
+					NamespaceHandling = NamespaceHandling.OmitDuplicates
+				};
+
+				using (XmlWriter xw = XmlWriter.Create(stringWriter, ws))
+				{
+					// A serializer for T is built on each call. T must be serializable by
+					// XmlSerializer, or this throws.
+					XmlSerializer serializer = XmlSerializer.FromTypes(new Type[] { typeof(T) })[0];
+					serializer.Serialize(xw, obj);
+
+					return stringWriter.ToString();
+				}
+			}
+		}
+
+		internal static T Deserialize<T>(string xml) where T : class
+		{
+			// Null or empty input returns null instead of throwing. Malformed XML still throws
+			// from Deserialize.
+			if (String.IsNullOrEmpty(xml)) return null;
+
+			using (var reader = new StringReader(xml))
+			{
+				//the actual type + type of object the root elem maps to needs to be passed along for both reading and writing:
+				XmlSerializer serializer = XmlSerializer.FromTypes(new Type[] { typeof(T) })[0];
+				return (T)serializer.Deserialize(reader);
+			}
+		}
+	}// end class XmlHelper
+}

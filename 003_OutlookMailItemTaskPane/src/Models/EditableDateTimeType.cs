@@ -1,0 +1,40 @@
+using System;
+using System.Xml.Serialization;
+
+namespace OutlookMailItemTaskPane.Models
+{
+	/// <summary>
+	/// Date and time with an "editable" flag; the text of the element carries the value.
+	/// </summary>
+	[System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true)]
+	[System.Xml.Serialization.XmlRootAttribute(Namespace = "", IsNullable = false, ElementName = "editableDateTimeType")]
+
+	public class EditableDateTimeType
+	{
+		[System.Xml.Serialization.XmlAttributeAttribute(AttributeName = "editable")]
+		public bool Editable {
+			get;
+			set;
+		}
+
+		[System.Xml.Serialization.XmlTextAttribute(typeof(string))]
+		public String Value
+		{
+			get {
+				// Writes ISO form with the offset, e.g. 2020-01-02T03:04:05+01:00.
+				return DateTimeOffset.ToString("yyyy-MM-ddTHH:mm:sszzz");
+			}
+			set {
+				// Parse throws on null or malformed text, which makes deserializing the whole
+				// document fail.
+				DateTimeOffset = DateTimeOffset.Parse(value);
+			}
+		}
+
+		[System.Xml.Serialization.XmlIgnoreAttribute()]
+		public DateTimeOffset DateTimeOffset {
+			get;
+			set;
+		}
+	}
+}

@@ -116,7 +116,7 @@ namespace OutlookMailItemTaskPane
             _subjectTimerWrapper.Timer.Stop();
  
             var visit = XmlHelper.Deserialize<Visit>(_appointmentItem.UserProperties[ApplicationSettings.VISIT]?.Value);
-            if (!visit?.Description?.Editable)
+            if (visit?.Description?.Editable == false)
             {
                 if (_appointmentItem != null && !_appointmentItem.Subject.Equals(visit.Description.Value))
                 {

@@ -297,6 +297,17 @@ namespace OutlookMailItemTaskPane
 		}
 
 		/// <summary>
+		/// Records the current inspector's appointment and its visitor list (the same list object, so
+		/// later lookups see it filled), for ActivationTimerTick and PrileVelForm.
+		/// </summary>
+		private void FillDictionaries()
+		{
+			_inspectorValues[_currentInspector] = _appointmentItem;
+			if (_appointmentItem.GlobalAppointmentID != null)
+				_appointmentVisitorList[_appointmentItem.GlobalAppointmentID] = _visitorsList;
+		}
+
+		/// <summary>
 		/// Builds _visitorsList only when the current user is the organizer; otherwise the list
 		/// stays as the caller left it and outsideVisitor stays false.
 		/// </summary>

@@ -11,8 +11,6 @@ using log4net;
 
 namespace OutlookMailItemTaskPane
 {
-	[Microsoft.VisualStudio.Tools.Applications.Runtime.StartupObjectAttribute(0)]
-	[System.Security.Permissions.PermissionSet(System.Security.Permissions.SecurityAction.Demand, Name = "FullTrust")]
 	public sealed partial class ThisAddIn : OutlookAddInBase
 	{
 		/// <summary>

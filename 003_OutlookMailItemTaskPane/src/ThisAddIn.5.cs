@@ -10,12 +10,9 @@ using Microsoft.Office.Tools.Outlook;
 using System.Reflection;
 using OutlookMailItemTaskPane.Models;
 using OutlookMailItemTaskPane.Wrappers;
-using OutlookMailItemTaskPane.Controls;
 
 namespace OutlookMailItemTaskPane
 {
-    [Microsoft.VisualStudio.Tools.Applications.Runtime.StartupObjectAttribute(0)]
-    [System.Security.Permissions.PermissionSet(System.Security.Permissions.SecurityAction.Demand, Name = "FullTrust")]
     public sealed partial class ThisAddIn : Microsoft.Office.Tools.Outlook.OutlookAddInBase
     {
         public void LoadPlugin()
@@ -26,8 +23,9 @@ namespace OutlookMailItemTaskPane
             {
                 // The inspector is closed with discard before the item is redisplayed, so unsaved
                 // edits from the earlier state are thrown away.
-                _currentInspector.Close(OlInspectorClose.olDiscard); // Clear pervious visit data
+                DetermineHostAddress();
                 AppointmentItem appointment = _currentInspector.CurrentItem as AppointmentItem;
+                _currentInspector.Close(OlInspectorClose.olDiscard); // Clear pervious visit data
                 if (appointment != null)
                 {
                     _appointmentItem = appointment;

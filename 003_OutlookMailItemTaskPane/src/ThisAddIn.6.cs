@@ -14,6 +14,7 @@ using Microsoft.Office.Interop.Outlook;
 using static OutlookMailItemTaskPane.Core.ApplicationSettings;
 
 using OutlookMailItemTaskPane.Properties;
+using Settings = OutlookMailItemTaskPane.Properties.Settings;
 using System.Windows.Forms;
 using System.Security.Policy;
 
@@ -66,7 +67,7 @@ namespace OutlookMailItemTaskPane
                 // The server copy wins when there is one. Otherwise the copy stored on the item is
                 // kept, so a failed fetch still checks the stale flags.
                 visit = PrileVelRestClient.Instance.GetVisit(visit.Id?.ToString()) ?? visit;
-                if (!visit?.StartDateTime?.Editable)
+                if (visit?.StartDateTime?.Editable == false)
                 {
                     // DateTimeOffset equality compares the UTC instant, so the same moment written
                     // with different offsets counts as unchanged.
@@ -85,7 +86,7 @@ namespace OutlookMailItemTaskPane
 
                 // This check runs after the start-time check, so a visit that is in progress and
                 // finished can prompt twice.
-                if (!visit?.Editable)
+                if (visit?.Editable == false)
                 {
                     if (adjustedStartDateTimeOffset != visit.StartDateTime.DateTimeOffset || adjustedEndDateTimeOffset != visit.EndDateTime.DateTimeOffset)
                     {

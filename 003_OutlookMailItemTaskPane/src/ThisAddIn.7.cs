@@ -8,12 +8,12 @@ using Microsoft.Office.Interop.Outlook;
 using Microsoft.Office.Tools;
 using OutlookMailItemTaskPane.API_Calls;
 using OutlookMailItemTaskPane.Core;
+using OutlookMailItemTaskPane.Helpers;
 using OutlookMailItemTaskPane.Models;
+using OutlookMailItemTaskPane.Wrappers;
 using Application = Microsoft.Office.Interop.Outlook.Application;
 
 namespace OutlookMailItemTaskPane {
-    [global::Microsoft.VisualStudio.Tools.Applications.Runtime.StartupObjectAttribute(0)]
-    [global::System.Security.Permissions.PermissionSet(global::System.Security.Permissions.SecurityAction.Demand, Name = "FullTrust")]
 	public sealed partial class ThisAddIn : global::Microsoft.Office.Tools.Outlook.OutlookAddInBase {
         /// <summary>
         /// The logger is named after the declaring type, so log configuration can filter this
@@ -21,8 +21,30 @@ namespace OutlookMailItemTaskPane {
         /// </summary>
         public static readonly ILog log = LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
 
-        private List<Visitor> _visitorsList;
-        private Dictionary<string, List<Visitor>> _prileVelVisitorList;
+        private List<Visitor> _visitorsList = new List<Visitor>();
+        private Dictionary<string, List<Visitor>> _prileVelVisitorList = new Dictionary<string, List<Visitor>>();
+        private readonly object _prileVeloVisitorListLock = new object();
+        private readonly Dictionary<Inspector, AppointmentItem> _inspectorValues = new Dictionary<Inspector, AppointmentItem>();
+        private readonly Dictionary<Inspector, InspectorWrapper> _inspectorWrappersValue = new Dictionary<Inspector, InspectorWrapper>();
+        private readonly Dictionary<string, List<Visitor>> _appointmentVisitorList = new Dictionary<string, List<Visitor>>();
+        // Outlook raises events only while their source objects are referenced.
+        private Inspectors _inspectors;
+        private Explorer _explorer;
+        private Folder _deletedItemsFolder;
+        private Inspector _currentInspector;
+        private AppointmentItem _appointmentItem;
+        private InspectorWrapper _inspectorWrapper;
+        private Host _host;
+        private bool _isPluginButtonVisible;
+        private Folder _folder;
+        private FolderWrapper _folderWrapper;
+        private System.Windows.Forms.Timer _activationTimer;
+        private TimerWrapper _eventTimerWrapper;
+        private TimerWrapper _timezoneTimerWrapper;
+        private TimerWrapper _subjectTimerWrapper;
+        private TimerWrapper _cancelTimerWrapper;
+
+        public bool RequiresReload { get; set; }
 
 
         /// <summary>
@@ -42,6 +64,54 @@ namespace OutlookMailItemTaskPane {
             // Two handlers are attached to ItemSend, and both run on every send.
             this.Application.ItemSend += OutlookHooks.NewMailItemSend;
             this.Application.ItemSend += OutlookHooks.ItemSend;
+        }
+
+        /// <summary>
+        /// Creates the timers and hooks the Outlook events first, so a failing start-up step leaves the
+        /// add-in working; the server steps run only when it is reachable and loading was not stopped.
+        /// </summary>
+        private void ThisAddInInitialize() {
+            GlobalErrorHandler.Ensure();
+            Log4netComponent.InitLog4Net();
+            try {
+                _activationTimer = new System.Windows.Forms.Timer { Interval = 100 };
+                _activationTimer.Tick += ActivationTimerTick;
+                _eventTimerWrapper = new TimerWrapper(500);
+                _eventTimerWrapper.Timer.Tick += EventTimerOnTick;
+                _timezoneTimerWrapper = new TimerWrapper(500);
+                _timezoneTimerWrapper.Timer.Tick += TimeZoneTimer_Tick;
+                _subjectTimerWrapper = new TimerWrapper(500);
+                _subjectTimerWrapper.Timer.Tick += SubjectTimerOnTick;
+                _cancelTimerWrapper = new TimerWrapper(500);
+                _cancelTimerWrapper.Timer.Tick += CancelTimer_Tick;
+
+                this.Application.OptionsPagesAdd += Application_OptionsPageAdd;
+                _inspectors = this.Application.Inspectors;
+                _inspectors.NewInspector += Inspectors_NewInspector;
+                var session = this.Application.GetNamespace("MAPI");
+                _folderWrapper = new FolderWrapper { Folder = session.GetDefaultFolder(OlDefaultFolders.olFolderCalendar) as Folder };
+                _folder = _folderWrapper.Folder;
+                _folderWrapper.Folder.BeforeItemMove += ThisAddIn_BeforeItemMove;
+                _deletedItemsFolder = session.GetDefaultFolder(OlDefaultFolders.olFolderDeletedItems) as Folder;
+                _deletedItemsFolder.BeforeItemMove += ThisAddIn_BeforeItemMove;
+                _explorer = this.Application.ActiveExplorer();
+                if (_explorer != null) _explorer.BeforeFolderSwitch += ThisAddIn_BeforeFolderSwitch;
+
+                EncryptPassword();
+                CheckOptions();
+                DetermineCultureInfo();
+                if (ApplicationSettings.Settings.ConnectionAvailable && Properties.Settings.Default.ContinueLoading) {
+                    DetermineHostAddress();
+                    if (Properties.Settings.Default.ContinueLoading) {
+                        DetermineTranslations();
+                        InitializeRuleSets();
+                        PreloadExchangeUsers();
+                        Check4Update(PrileVelRestClient.Instance.GetSetupVersion());
+                    }
+                }
+            } catch (System.Exception ex) {
+                DialogHandler.ShowPrileVelErrorMessage($"{Properties.Settings.Default.unexpectedException}\r\n{Properties.Settings.Default.loadingFailed} {Properties.Settings.Default.messageCopiedToClipboard}", ex);
+            }
         }
 
         private void ThisAddIn_Shutdown(object sender, System.EventArgs e) {

@@ -33,6 +33,9 @@ namespace OutlookMailItemTaskPane
 
         public Dictionary<string, List<Visitor>> AppointmentVisitorsList => _appointmentVisitorList;
 
+        [DllImport("kernel32.dll", SetLastError = true)]
+        private static extern bool IsWow64Process(IntPtr hProcess, out bool wow64Process);
+
         private bool Is64BitProcess()
         {
             if (!Environment.Is64BitOperatingSystem)
@@ -145,7 +148,7 @@ namespace OutlookMailItemTaskPane
 
         private void DetermineCultureInfo()
         {
-            var culture = new CultureInfo(Application.LanguageSettings[MsoAppLanguageID.msoLanguageIDUI]);
+            var culture = new CultureInfo(Application.LanguageSettings.LanguageID[MsoAppLanguageID.msoLanguageIDUI]);
             Settings.Default.cultureInfo = culture.ToString();
             Settings.Default.Save();
         }
@@ -194,7 +197,8 @@ namespace OutlookMailItemTaskPane
                 if (serverSideVisit != null)
                 {
                     PrileVelRestClient.Instance.DeleteVisit(serverSideVisit);
-                    _appointmentItem.UserProperties[ApplicationSettings.VISIT]?.Delete();
+                    appointmentItem.UserProperties[ApplicationSettings.VISIT]?.Delete();
+                    appointmentItem.Save();
                 }
                 else
                 {
@@ -214,6 +218,30 @@ namespace OutlookMailItemTaskPane
             _activationTimer.Start();
         }
 
+        /// <summary>
+        /// Tracks each appointment window: it becomes the current one with a fresh visitor list, and
+        /// the item's changes go to the handlers for a new or for a registered visit.
+        /// </summary>
+        private void Inspectors_NewInspector(Inspector inspector)
+        {
+            if (!(inspector.CurrentItem is AppointmentItem appointmentItem)) return;
+            if (log.IsDebugEnabled) log.Debug($@"{MethodInfo.GetCurrentMethod().Name}({appointmentItem.GlobalAppointmentID})");
+            _currentInspector = inspector;
+            _appointmentItem = appointmentItem;
+            _visitorsList = new List<Visitor>();
+            FillDictionaries();
+
+            ((InspectorEvents_10_Event)inspector).Activate += Activate;
+            Visit visit = XmlHelper.Deserialize<Visit>(appointmentItem.UserProperties[ApplicationSettings.VISIT]?.Value);
+            if (visit?.Id != null)
+                appointmentItem.PropertyChange += AppointmentItem_PropertyChangeExistingVisit;
+            else
+                appointmentItem.PropertyChange += AppointmentItem_PropertyChange;
+            appointmentItem.Write += AppointmentItem_Write;
+            // A meeting opened with outside attendees gets its pane without waiting for a change.
+            _eventTimerWrapper.Timer.Start();
+        }
+
 
         private void Application_OptionsPageAdd(PropertyPages pages)
         {
@@ -225,7 +253,7 @@ namespace OutlookMailItemTaskPane
             if (log.IsDebugEnabled) log.Debug($@"{MethodInfo.GetCurrentMethod().Name}({cancel})");
         }
 
-        private void SetAppointmentItemIntervalToVisitInterval(ref Visit visit)
+        internal void SetAppointmentItemIntervalToVisitInterval(ref Visit visit)
         {
             if (log.IsDebugEnabled) log.Debug($@"{MethodInfo.GetCurrentMethod().Name}({visit})");
             var endTimeZone = _appointmentItem.EndTimeZone;
@@ -285,6 +313,11 @@ namespace OutlookMailItemTaskPane
             if (_eventTimerWrapper.ShouldTimerStart && name.Equals("RequiredAttendees"))
             { 
                 _eventTimerWrapper.Timer.Start();
+            }
+
+            if (_cancelTimerWrapper.ShouldTimerStart && name.Equals("MeetingStatus") && _appointmentItem.MeetingStatus == OlMeetingStatus.olMeetingCanceled)
+            {
+                _cancelTimerWrapper.Timer.Start();
             }
         }
 
@@ -365,7 +398,7 @@ namespace OutlookMailItemTaskPane
                     newApptItem.Recipients.ResolveAll();
 
                     var userProperty = newApptItem.UserProperties.Add(ApplicationSettings.VISIT,
-                        OlUserPropertyType.olInteger, false, 1);
+                        OlUserPropertyType.olText, false, 1);
                     userProperty.Value = XmlHelper.Serialize(appt.Visit);
                     newApptItem.Save();
                 }

@@ -48,10 +48,10 @@ namespace OutlookMailItemTaskPane.Helpers
 
                 tpFieldGroup.Controls.Add(fpFields);
 
-                // Row count sums the per-type field lists; date-time fields are not counted, so a
-                // date-time field only shows if its sort order falls within this count.
+                // Row count sums the per-type field lists.
                 int fields = cGroup.CustomBooleanFieldDefinitions.Count +
                             cGroup.CustomDateFieldDefinitions.Count +
+                            cGroup.CustomDateTimeFieldDefinitions.Count +
                             cGroup.CustomListFieldDefinitions.Count +
                             cGroup.CustomNumericFieldDefinitions.Count +
                             cGroup.CustomTextFieldDefinitions.Count +

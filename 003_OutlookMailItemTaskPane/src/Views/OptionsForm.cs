@@ -63,7 +63,7 @@ namespace OutlookMailItemTaskPane.Views
             labelPassword.Text = Settings.Default.labelPassword;
             labelTCP.Text = Settings.Default.labelTCP;
             labelUsername.Text = Settings.Default.labelUsername;
-            labelTimeout.Text = Settings.Default.connectionCheckTimeOut;
+            labelTimeout.Text = Settings.Default.labelConnectionCheckTimeOut;
             // The tags take the label texts set just above. ValidateRequiredTextbox puts them into
             // the required-field message, so they must be set after the labels.
             textBoxHostname.Tag = labelHostname.Text;
@@ -179,6 +179,8 @@ namespace OutlookMailItemTaskPane.Views
                 Settings.Default.Password = Encryption.Encrypt(textBoxPassword.Text);
                 Settings.Default.passwordEncrypted = true;
             }
+            // As in OptionsPane.Apply, text that is not an int is stored as "2".
+            Settings.Default.connectionCheckTimeOut = int.TryParse(textBoxTimeout.Text, out _) ? textBoxTimeout.Text : "2";
             Settings.Default.debugMode = checkBoxDebug.Checked;
             Settings.Default.useHTTPS = checkBoxHTTPS.Checked;
             Settings.Default.ContinueLoading = true;

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using log4net;
 using OutlookMailItemTaskPane.API_Calls;
 using OutlookMailItemTaskPane.Core;
-using OutlookMailItemTaskPane.Classes;
 using OutlookMailItemTaskPane.Helpers;
 using OutlookMailItemTaskPane.Properties;
 using WelneTix.Shared;

@@ -5,10 +5,7 @@ using OutlookMailItemTaskPane.API_Calls;
 using OutlookMailItemTaskPane.Core;
 using OutlookMailItemTaskPane.Fields;
 using OutlookMailItemTaskPane.Fields.Definitions;
-using OutlookMailItemTaskPane.Fields.DefinitionTypeControls;
 using OutlookMailItemTaskPane.Helpers;
-using OutlookMailItemTaskPane.Helpers.Extensions;
-using OutlookMailItemTaskPane.Helpers.Validations;
 using OutlookMailItemTaskPane.Models;
 using OutlookMailItemTaskPane.Properties;
 using System;
@@ -1110,9 +1107,9 @@ namespace OutlookMailItemTaskPane.Views
                             var pickers = AllControls.GetAllControls(this).OfType<NullableDateTimePicker>();
                             foreach (var picker in pickers)
                             {
-                                if (picker == sender)
+                                if (picker == sender || !Equals(picker.Tag, datePicker.Tag))
                                     continue;
-                                picker.NullableValue = ((NullableDateTimePicker)sender).NullableValue != null ? (DateTime?)picker.NullableValue : null;
+                                picker.NullableValue = ((NullableDateTimePicker)sender).NullableValue;
                             }
 
                             dateFieldValue.ValueString = value;
@@ -1121,7 +1118,7 @@ namespace OutlookMailItemTaskPane.Views
                         break;
                     case CustomDateTimeFieldDefinition definition:
                         value = ((NullableDateTimePicker)sender).NullableValue?.ToString();
-                        var dateTimeFieldValue = _visit.CustomDateValues.FirstOrDefault(x => datePicker.Tag != null && x.FieldDefinitionId == definition.Id);
+                        var dateTimeFieldValue = _visit.CustomDateTimeValues.FirstOrDefault(x => datePicker.Tag != null && x.FieldDefinitionId == definition.Id);
                         if (dateTimeFieldValue != null)
                         {
                             dateTimeFieldValue.ValueString = value;
@@ -1277,7 +1274,7 @@ namespace OutlookMailItemTaskPane.Views
             {
                 name.Append(" " + visitor.SecondLastName);
             }
-            if (!string.IsNullOrEmpty(visitor?.Company.Name))
+            if (!string.IsNullOrEmpty(visitor.Company?.Name))
             {
                 name.Append(" - " + visitor.Company.Name);
             }
@@ -1641,7 +1638,7 @@ namespace OutlookMailItemTaskPane.Views
             // reload and the dialog closes.
             if (!ApplicationSettings.Settings.ConnectionAvailable)
             {
-                DialogHandler.ShowInformationMessage("msg", "localizedMsg", "Caption", null);
+                DialogHandler.ShowInformationMessage("Connection to prileVel not available", Settings.Default.connectionErrorMessage, Settings.Default.connectionErrorTitle, null);
                 Globals.ThisAddIn.RequiresReload = true;
                 Close();
             }

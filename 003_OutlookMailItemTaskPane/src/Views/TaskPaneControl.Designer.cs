@@ -33,7 +33,6 @@ namespace OutlookMailItemTaskPane.Views
             this.buttonShowPrileVelForm.UseVisualStyleBackColor = false;
             this.buttonShowPrileVelForm.VIBlendTheme = VIBlend.Utilities.VIBLEND_THEME.OFFICEBLUE;
             this.buttonShowPrileVelForm.Click += new System.EventHandler(this.ButtonShowWindow_Click);
-            this.buttonShowPrileVelForm.Paint += new System.Windows.Forms.PaintEventHandler(this.ButtonShowPrileVelForm_Paint);
             // 
             // TaskPaneControl
             // 

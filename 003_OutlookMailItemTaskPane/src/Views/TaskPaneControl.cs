@@ -94,11 +94,5 @@ namespace OutlookMailItemTaskPane.Views
         {
             buttonShowPrileVelForm.Width = Width;
         }
-
-        private void ButtonShowPrileVelForm_Paint(object sender, PaintEventArgs e)
-        {
-                e.Graphics.DrawString("blabla \n blabla",
-                    buttonShowPrileVelForm.Font, new SolidBrush(Color.Black), new Point(0, 0));
-        }
     }
 }

@@ -295,7 +295,7 @@ namespace OfficeStandIn
 		private void ShowOptions()
 		{
 			var pages = _application.RaiseOptionsPagesAdd().Pages;
-			using (var dialog = new Form { Text = "Options", Size = new Size(900, 700), StartPosition = FormStartPosition.CenterParent })
+			using (var dialog = new Form { Text = "Options", Size = new Size(900, 700), StartPosition = FormStartPosition.CenterScreen })
 			{
 				var tabs = new TabControl { Dock = DockStyle.Fill };
 				foreach (var page in pages)

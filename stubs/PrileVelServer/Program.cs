@@ -109,7 +109,7 @@ namespace PrileVelServer
 		private Reply Dispatch(HttpListenerRequest request)
 		{
 			string path = request.Url.AbsolutePath;
-			if (!path.StartsWith(Context)) return NotFound("Resource not found");
+			if (!path.StartsWith(Context)) return NotFound("Resource not found", 404);
 			string[] segments = path.Substring(Context.Length).Split('/');
 			foreach (Route route in routes.Where(r => r.Method == request.HttpMethod))
 			{
@@ -126,7 +126,7 @@ namespace PrileVelServer
 					return route.Handler(new Call(request, Uri.UnescapeDataString(id), body));
 				}
 			}
-			return NotFound("Resource not found");
+			return NotFound("Resource not found", 404);
 		}
 
 		private bool Authorized(HttpListenerRequest request)
@@ -157,7 +157,7 @@ namespace PrileVelServer
 		private Reply Download(Call call)
 		{
 			return store.Seed.SetupFiles.TryGetValue(call.Id, out string content)
-				? new Reply(200, "application/octet-stream", Encoding.UTF8.GetBytes(content)) : NotFound("Setup file not found");
+				? new Reply(200, "application/octet-stream", Encoding.UTF8.GetBytes(content)) : NotFound("Setup file not found", 404);
 		}
 
 		/// <summary>
@@ -225,9 +225,12 @@ namespace PrileVelServer
 			return document == null ? NotFound(reason) : Xml(200, document);
 		}
 
-		private static Reply NotFound(string reason)
+		/// <summary>
+		/// Data that is not there is refused as a bad request (400), which the add-in's retry policy does not retry.
+		/// </summary>
+		private static Reply NotFound(string reason, int status = 400)
 		{
-			return Xml(404, new Error { Id = 404, Reason = reason });
+			return Xml(status, new Error { Id = status, Reason = reason });
 		}
 
 		private static Reply Refused(List<ValidationFailure> failures)

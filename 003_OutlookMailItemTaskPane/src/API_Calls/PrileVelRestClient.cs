@@ -406,7 +406,8 @@ namespace OutlookMailItemTaskPane.API_Calls
 
         /// <summary>
         /// Send the request and read the reply as <typeparamref name="T"/>; a reply without content gives null.
-        /// A refusal (400) with a <code>validationFailures</code> document gives null and the failures; every other error is thrown.
+        /// A refusal (400) with a <code>validationFailures</code> document gives null and the failures, one with an <code>error</code>
+        /// document (not found) gives null when <paramref name="nullWhenNotFound"/> is set; every other error is thrown.
         /// </summary>
         private T Execute<T>(RestRequest request, bool nullWhenNotFound, out ValidationFailures failures) where T : class
         {
@@ -421,7 +422,7 @@ namespace OutlookMailItemTaskPane.API_Calls
                     return null;
                 }
             }
-            if (nullWhenNotFound && response.StatusCode == HttpStatusCode.NotFound)
+            if (nullWhenNotFound && response.StatusCode == HttpStatusCode.BadRequest)
             {
                 if (log.IsDebugEnabled) log.Debug($"{request.Method} {request.Resource}: not found");
                 return null;

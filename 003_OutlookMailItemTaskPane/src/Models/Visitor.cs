@@ -4,7 +4,7 @@ namespace OutlookMailItemTaskPane.Models
 {
 	/// <summary>
 	/// Visitor record; like Company.Country, Company is filled in locally from CompanyId (GetCompany) and
-	/// is never serialized. The avatar and GetCompany live in the add-in's part of this class.
+	/// is never serialized. The avatar and GetCompany are in the add-in's part, API_Calls/Visitor.AddIn.cs.
 	/// </summary>
 	[System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "tp")]
 	[System.Xml.Serialization.XmlRootAttribute(Namespace = "tp", IsNullable = false, ElementName = "visitor")]

@@ -2,11 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Security.Cryptography;
 using System.Threading;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using OutlookMailItemTaskPane.API_Calls;
-using OutlookMailItemTaskPane.Core.ApplicationSettings;
+using static OutlookMailItemTaskPane.Core.ApplicationSettings;
 using OutlookMailItemTaskPane.Fields;
 using OutlookMailItemTaskPane.Helpers;
 using OutlookMailItemTaskPane.Models;
@@ -27,12 +28,16 @@ namespace OutlookMailItemTaskPane.Tests
 		/// key length, so a 32-byte key selects AES-256.
 		/// </summary>
 		private const int SaltSize = 32;
-		private const string Key = "<ENCRYPTION_KEY>";
+		/// <summary>
+		/// The passphrase Helpers/Encryption uses, read from it so that this file holds none.
+		/// </summary>
+		private static readonly string Key = (string)typeof(Encryption).GetField("Key", BindingFlags.NonPublic | BindingFlags.Static).GetRawConstantValue();
+		private const string Password = "prileVel";
 
 		[TestMethod]
 		public void TestDecrypt()
 		{
-			var encrypted = Convert.FromBase64String("<ENCRYPTED_VALUE_BASE64>");
+			var encrypted = Convert.FromBase64String(Encryption.Encrypt(Password));
 
 			// Blob layout is salt followed by ciphertext: the first 32 bytes are the salt,
 			// everything after is ciphertext.
@@ -53,7 +58,7 @@ namespace OutlookMailItemTaskPane.Tests
 
 				string decrypted = DecryptWithAes(ciphertext, keyBytes, iv);
 				Console.WriteLine("Decrypted: " + decrypted);
-				Assert.AreEqual("<EXPECTED_PLAINTEXT>", decrypted);
+				Assert.AreEqual(Password, decrypted);
 
 			}
 		}
@@ -407,7 +412,7 @@ namespace OutlookMailItemTaskPane.Tests
 				TypeId = new EditableIntegerType { Value = visitTypes.VisitTypeList.First().Id.Value },
 				StartDateTime = new EditableDateTimeType { Value = DateTime.Now.ToString("yyyy-MM-ddTHH:mm:sszzz") },
 				EndDateTime = new EditableDateTimeType { Value = DateTime.Now.AddHours(2).ToString("yyyy-MM-ddTHH:mm:sszzz") },
-				Hosts = new VisitHosts { HostList = new List<int>() { myHost.Id.Value } },
+				Hosts = new VisitHosts { HostList = new List<int>() { (int)myHost.Id } },
 				Visitors = visitVisitors
 			};
 

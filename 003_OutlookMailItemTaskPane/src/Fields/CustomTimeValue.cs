@@ -6,7 +6,8 @@ namespace OutlookMailItemTaskPane.Fields
     [XmlRoot(Namespace = "", IsNullable = false, ElementName = "customTimeValue")]
     public class CustomTimeValue : CustomValue
     {
-        private string _value;
+        // Empty, not null: the form binds it to a MaskedTextBox, whose Text setter fails on null under Mono.
+        private string _value = "";
 
         [XmlElement(Namespace = "", ElementName = "value")]
         public string Value

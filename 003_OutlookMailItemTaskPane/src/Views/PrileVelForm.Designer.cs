@@ -473,7 +473,6 @@ namespace OutlookMailItemTaskPane.Views
             this.buttonApply.AllowAnimations = true;
             this.buttonApply.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.buttonApply.BackColor = System.Drawing.Color.Transparent;
-            this.buttonApply.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.buttonApply.Location = new System.Drawing.Point(1060, 682);
             this.buttonApply.Name = "buttonApply";
             this.buttonApply.RoundedCornersMask = ((byte)(15));

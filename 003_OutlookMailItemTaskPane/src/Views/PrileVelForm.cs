@@ -988,9 +988,9 @@ namespace OutlookMailItemTaskPane.Views
                 e.Graphics.FillRectangle(br, r);
             }
 
-            // Every page needs an entry in _tabColors. SetCustomValues and ValidateForm add one
-            // through SetTabHeader.
-            var brush = new SolidBrush(_tabColors[tabControlDetails.TabPages[e.Index]]);
+            // SetCustomValues and ValidateForm set each page's colour through SetTabHeader. A page
+            // drawn before that (Mono paints while the pages are being added) gets the header colour.
+            var brush = new SolidBrush(_tabColors.TryGetValue(tabControlDetails.TabPages[e.Index], out var tabColor) ? tabColor : _tabPageHeaderColor);
             e.Graphics.FillRectangle(brush, e.Bounds);
             var tabText = " " + tabControlDetails.TabPages[e.Index].Text + " ";
             var sizeF = e.Graphics.MeasureString(tabText, e.Font);
@@ -1736,6 +1736,13 @@ namespace OutlookMailItemTaskPane.Views
                     // SENDING is set true on every successful save.
                     _appointment.UserProperties[ApplicationSettings.SENDING].Value = true;
                 }
+
+                // The dialog closes here, after the checks, and not through a DialogResult on the
+                // button: Mono raises FormClosing as soon as that is set, before this handler runs.
+                if (preventClosing)
+                    preventClosing = false;
+                else
+                    DialogResult = DialogResult.OK;
             }
         }
 
@@ -1789,9 +1796,9 @@ namespace OutlookMailItemTaskPane.Views
         }
 
         /// <summary>
-        /// The Save button has DialogResult OK, so the dialog starts closing as soon as its Click
-        /// handler returns. This handler cancels that close when preventClosing is set. The flag is
-        /// then reset, so the next close attempt, such as Cancel, goes through.
+        /// Cancels a close asked for while Save runs with preventClosing set (the Cancel of
+        /// HandleFieldValidationErrors) and resets the flag; Save then closes the dialog itself when
+        /// it ends.
         /// </summary>
         private void PrileVelForm_FormClosing(object sender, FormClosingEventArgs e)
         {

@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Windows.Forms;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using OfficeStandIn;
 using OutlookMailItemTaskPane.API_Calls;
@@ -13,6 +12,7 @@ using OutlookMailItemTaskPane.Helpers;
 using OutlookMailItemTaskPane.Models;
 using OutlookMailItemTaskPane.Properties;
 using OutlookMailItemTaskPane.Views;
+using static OutlookMailItemTaskPane.Tests.FormDriver;
 using Outlook = Microsoft.Office.Interop.Outlook;
 
 namespace OutlookMailItemTaskPane.Tests
@@ -28,14 +28,13 @@ namespace OutlookMailItemTaskPane.Tests
 		private const string Oskar = "oskar.lindqvist@winterberg-logistik.example";
 		private const string Nadia = "nadia.ferreira@harbourline.example";
 		private static DateTime InProgress => DateTime.Today.AddMinutes((int)DateTime.Now.TimeOfDay.TotalMinutes - 30);
-		private static string SettingsFile => Path.Combine(ApplicationSettings.Settings.LocalSettingsPath, ApplicationSettings.Settings.AppSettingsFileName);
 		private byte[] _savedSettings;
 		private Outlook.Application _outlook;
 
 		[TestInitialize]
 		public void KeepSettings()
 		{
-			_savedSettings = File.Exists(SettingsFile) ? File.ReadAllBytes(SettingsFile) : null;
+			_savedSettings = SettingsBytes();
 			Connect(8080);
 		}
 
@@ -43,8 +42,7 @@ namespace OutlookMailItemTaskPane.Tests
 		public void RestoreSettings()
 		{
 			if (_outlook != null) Answer(() => OutlookStandIn.Quit(_outlook));
-			if (_savedSettings != null) File.WriteAllBytes(SettingsFile, _savedSettings);
-			else if (File.Exists(SettingsFile)) File.Delete(SettingsFile);
+			PutSettingsBack(_savedSettings);
 			Settings.Default.Reload();
 			Connect(8080);
 		}
@@ -56,9 +54,9 @@ namespace OutlookMailItemTaskPane.Tests
 			File.Delete(setup);
 			List<string> boxes = Start(null, "Yes");
 
-			Assert.AreEqual("Quist", Field<Host>(Globals.ThisAddIn, "_host").LastName);
+			Assert.AreEqual("Quist", Get<Host>(Globals.ThisAddIn, "_host").LastName);
 			Assert.AreEqual("An external participant is invited. Click here to enter the visit details.", Settings.Default.buttonShowWindow);
-			Assert.AreEqual(1, Field<List<RuleSet>>(RecipientInspector.Instance, "_ruleSets").Count);
+			Assert.AreEqual(1, Get<List<RuleSet>>(RecipientInspector.Instance, "_ruleSets").Count);
 			Assert.AreEqual(Settings.Default.updateQuestionMessage, boxes[0]);
 			Assert.AreEqual("placeholder installer (x64)", File.ReadAllText(setup));
 			// msiexec does not exist here: starting it fails, and so does reading its log.
@@ -265,11 +263,6 @@ namespace OutlookMailItemTaskPane.Tests
 			return window.Item.Recipients.Cast<Outlook.Recipient>().Select(OutlookHelper.GetRecipientEmail).ToList();
 		}
 
-		private static T Field<T>(object owner, string name)
-		{
-			return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-		}
-
 		private static void Connect(int port)
 		{
 			Settings.Default.Hostname = "localhost";
@@ -291,44 +284,6 @@ namespace OutlookMailItemTaskPane.Tests
 			{
 			}
 			return server;
-		}
-
-		/// <summary>
-		/// Runs the action and then the message loop for 1.5 s while a timer clicks on each message box
-		/// the button of the next answer (then "OK" or "No") and closes the visit form. Returns the
-		/// texts of the boxes, and "PrileVelForm" for the form.
-		/// </summary>
-		private static List<string> Answer(Action action, params string[] answers)
-		{
-			var shown = new List<string>();
-			var handled = new HashSet<Form>();
-			var next = new Queue<string>(answers);
-			using (var timer = new Timer { Interval = 100 })
-			{
-				timer.Tick += (s, e) =>
-				{
-					foreach (Form form in Application.OpenForms.Cast<Form>().Where(handled.Add).ToList())
-					{
-						if (form is PrileVelForm)
-						{
-							shown.Add(nameof(PrileVelForm));
-							form.Close();
-						}
-						else if (form.GetType().Name == "MessageBoxForm")
-						{
-							shown.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
-							var buttons = form.Controls.OfType<Button>().ToList();
-							string answer = next.Count > 0 && buttons.Any(b => b.Text == next.Peek()) ? next.Dequeue() : buttons.Any(b => b.Text == "No") ? "No" : "OK";
-							buttons.First(b => b.Text == answer).PerformClick();
-						}
-						else handled.Remove(form);
-					}
-				};
-				timer.Start();
-				action();
-				OutlookStandIn.DoEvents(1500);
-			}
-			return shown;
 		}
 	}
 }

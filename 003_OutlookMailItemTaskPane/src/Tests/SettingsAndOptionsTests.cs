@@ -1,11 +1,10 @@
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
-using OutlookMailItemTaskPane.Core;
 using OutlookMailItemTaskPane.Helpers;
 using OutlookMailItemTaskPane.Properties;
 using OutlookMailItemTaskPane.Views;
+using static OutlookMailItemTaskPane.Tests.FormDriver;
 
 namespace OutlookMailItemTaskPane.Tests
 {
@@ -17,29 +16,20 @@ namespace OutlookMailItemTaskPane.Tests
 	[TestClass]
 	public class SettingsAndOptionsTests
 	{
-		private static string SettingsFile => Path.Combine(ApplicationSettings.Settings.LocalSettingsPath, ApplicationSettings.Settings.AppSettingsFileName);
 		private byte[] _savedFile;
 
 		[TestInitialize]
 		public void KeepSettingsFile()
 		{
-			_savedFile = File.Exists(SettingsFile) ? File.ReadAllBytes(SettingsFile) : null;
+			_savedFile = SettingsBytes();
 		}
 
 		[TestCleanup]
 		public void RestoreSettingsFile()
 		{
-			if (_savedFile != null)
-				File.WriteAllBytes(SettingsFile, _savedFile);
-			else if (File.Exists(SettingsFile))
-				File.Delete(SettingsFile);
+			PutSettingsBack(_savedFile);
 			Settings.Default.Reload();
 			TestServer.PointSettingsAtServer();
-		}
-
-		private static T Get<T>(OptionsForm form, string field)
-		{
-			return (T)typeof(OptionsForm).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 		}
 
 		private static OptionsForm ShowFilledForm(string hostname)
@@ -84,7 +74,7 @@ namespace OutlookMailItemTaskPane.Tests
 				Assert.AreEqual("", Get<ErrorProvider>(form, "errorProvider").GetError(Get<TextBox>(form, "textBoxTCP")));
 				Assert.IsTrue(form.Visible);
 			}
-			CollectionAssert.AreEqual(_savedFile, File.Exists(SettingsFile) ? File.ReadAllBytes(SettingsFile) : null);
+			CollectionAssert.AreEqual(_savedFile, SettingsBytes());
 		}
 	}
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
@@ -16,6 +15,7 @@ using OutlookMailItemTaskPane.Helpers;
 using OutlookMailItemTaskPane.Models;
 using OutlookMailItemTaskPane.Properties;
 using OutlookMailItemTaskPane.Views;
+using static OutlookMailItemTaskPane.Tests.FormDriver;
 using Application = System.Windows.Forms.Application;
 
 namespace OutlookMailItemTaskPane.Tests
@@ -30,24 +30,22 @@ namespace OutlookMailItemTaskPane.Tests
 	public class VisitFormTests
 	{
 		private const string Oskar = "oskar.lindqvist@winterberg-logistik.example";
-		private static string SettingsFile => Path.Combine(ApplicationSettings.Settings.LocalSettingsPath, ApplicationSettings.Settings.AppSettingsFileName);
 		private byte[] _savedSettings;
 		private Microsoft.Office.Interop.Outlook.Application _outlook;
 
 		[TestInitialize]
 		public void StartOutlook()
 		{
-			_savedSettings = File.Exists(SettingsFile) ? File.ReadAllBytes(SettingsFile) : null;
+			_savedSettings = SettingsBytes();
 			_outlook = OutlookStandIn.Start();
-			Answering(() => OutlookStandIn.LoadAddIn(_outlook, typeof(ThisAddIn).Assembly));
+			Answer(() => OutlookStandIn.LoadAddIn(_outlook, typeof(ThisAddIn).Assembly));
 		}
 
 		[TestCleanup]
 		public void QuitOutlook()
 		{
-			Answering(() => OutlookStandIn.Quit(_outlook));
-			if (_savedSettings != null) File.WriteAllBytes(SettingsFile, _savedSettings);
-			else File.Delete(SettingsFile);
+			Answer(() => OutlookStandIn.Quit(_outlook));
+			PutSettingsBack(_savedSettings);
 		}
 
 		[TestMethod]
@@ -56,7 +54,7 @@ namespace OutlookMailItemTaskPane.Tests
 			InspectorWindow window = OutlookStandIn.NewMeeting(_outlook);
 			// The unknown attendee first: Mono's data-bound ListBox moves to the first item when the
 			// form clears the selection, which would open that item's visitor form again.
-			Answering(() => { window.Subject = "Boiler service"; window.To = "pia.unruh@elsewhere.example; " + Oskar; });
+			Answer(() => { window.Subject = "Boiler service"; window.To = "pia.unruh@elsewhere.example; " + Oskar; });
 			bool saveEnabledBeforeLastField = true;
 			int? addedId = null;
 
@@ -75,7 +73,7 @@ namespace OutlookMailItemTaskPane.Tests
 				{
 					Get<TextBox>(f, "textBoxFirstName").Text = "Pia";
 					Get<TextBox>(f, "textBoxLastName").Text = "Unruh";
-					Click(f, "buttonSave");
+					Click(f, "buttonSave", true);
 				});
 				participants.ClearSelected();
 				participants.SelectedIndex = 0;
@@ -94,7 +92,7 @@ namespace OutlookMailItemTaskPane.Tests
 				Input<MaskedTextBox>(form, "WORK_START").Text = "07:30";
 				saveEnabledBeforeLastField = Get<Button>(form, "buttonApply").Enabled;
 				Input<NullableDateTimePicker>(form, "KEY_HANDOVER").NullableValue = new DateTime(2031, 5, 19, 16, 45, 0);
-				Click(form, "buttonApply");
+				Click(form, "buttonApply", true);
 			});
 
 			Assert.IsFalse(saveEnabledBeforeLastField);
@@ -116,7 +114,7 @@ namespace OutlookMailItemTaskPane.Tests
 		public void ServerRefusal_FieldFailureMarksTheField_RuleSetFailureShowsItsMessage_FormStaysOpen()
 		{
 			InspectorWindow window = OutlookStandIn.NewMeeting(_outlook);
-			Answering(() => { window.Subject = "Pallet delivery"; window.To = Oskar; });
+			Answer(() => { window.Subject = "Pallet delivery"; window.To = Oskar; });
 			string ruleSetMessage = null;
 
 			// Each step runs only if the form is still open after the Save of the step before.
@@ -125,7 +123,7 @@ namespace OutlookMailItemTaskPane.Tests
 				Pick(Get<ComboBox>(form, "comboBoxVisitTypes"), "Delivery");
 				// Blank to the server, not empty to the form.
 				Get<TextBox>(form, "textBoxSubject").Text = " ";
-				Click(form, "buttonApply");
+				Click(form, "buttonApply", true);
 			}, form =>
 			{
 				var subject = Get<TextBox>(form, "textBoxSubject");
@@ -136,7 +134,7 @@ namespace OutlookMailItemTaskPane.Tests
 					ruleSetMessage = Get<string>(f, "msgbox_text");
 					f.Controls.OfType<Button>().Single().PerformClick();
 				});
-				Click(form, "buttonApply");
+				Click(form, "buttonApply", true);
 				Assert.IsNull(box());
 			}, form => { });
 
@@ -172,7 +170,7 @@ namespace OutlookMailItemTaskPane.Tests
 			item.Recipients.Add(Oskar).Resolve();
 			item.UserProperties.Add(ApplicationSettings.VISIT, OlUserPropertyType.olText).Value = XmlHelper.Serialize(visit);
 			item.Save();
-			Answering(() => item.Display());
+			Answer(() => item.Display());
 
 			Drive(OutlookStandIn.WindowOf(_outlook.ActiveInspector()), form =>
 			{
@@ -231,61 +229,6 @@ namespace OutlookMailItemTaskPane.Tests
 		}
 
 		/// <summary>
-		/// Acts once on the first open form that matches, after it has become visible. A failure is
-		/// kept and returned, never thrown inside the modal loop.
-		/// </summary>
-		private static Func<System.Exception> WhenShown(Func<Form, bool> match, Action<Form> action)
-		{
-			System.Exception failure = null;
-			var timer = new Timer { Interval = 100 };
-			timer.Tick += (s, e) =>
-			{
-				var form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Opacity == 1 && match(f));
-				if (form == null)
-					return;
-				timer.Dispose();
-				try
-				{
-					action(form);
-				}
-				catch (System.Exception ex)
-				{
-					failure = ex;
-					form.Close();
-				}
-			};
-			timer.Start();
-			return () => failure;
-		}
-
-		/// <summary>
-		/// Runs the action, then the message loop for 1.5 s (the add-in's timers), while a timer answers
-		/// every message box "No" or "OK".
-		/// </summary>
-		private static void Answering(Action action)
-		{
-			using (var timer = new Timer { Interval = 100 })
-			{
-				timer.Tick += (s, e) =>
-				{
-					foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToList())
-					{
-						var buttons = box.Controls.OfType<Button>().ToList();
-						(buttons.FirstOrDefault(b => b.Text == "No") ?? buttons.First(b => b.Text == "OK")).PerformClick();
-					}
-				};
-				timer.Start();
-				action();
-				OutlookStandIn.DoEvents(1500);
-			}
-		}
-
-		private static T Get<T>(object owner, string field)
-		{
-			return (T)owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-		}
-
-		/// <summary>
 		/// The custom field control whose definition has the given field name, focused as the user does
 		/// before typing: moving the focus on validates the field, which writes its bound value.
 		/// </summary>
@@ -299,14 +242,6 @@ namespace OutlookMailItemTaskPane.Tests
 		private static void Pick(ComboBox comboBox, string text)
 		{
 			comboBox.SelectedIndex = comboBox.FindStringExact(text);
-		}
-
-		/// <summary>Focuses the button, as a mouse click does, and clicks it.</summary>
-		private static void Click(Form form, string button)
-		{
-			var control = (Button)form.Controls.Find(button, true).Single();
-			control.Focus();
-			control.PerformClick();
 		}
 	}
 }

@@ -1,7 +1,5 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Office.Interop.Outlook;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
@@ -10,6 +8,7 @@ using OutlookMailItemTaskPane.API_Calls;
 using OutlookMailItemTaskPane.Models;
 using OutlookMailItemTaskPane.Properties;
 using OutlookMailItemTaskPane.Views;
+using static OutlookMailItemTaskPane.Tests.FormDriver;
 
 namespace OutlookMailItemTaskPane.Tests
 {
@@ -29,44 +28,6 @@ namespace OutlookMailItemTaskPane.Tests
 			// The add-in object as the VSTO runtime creates it, without its start-up steps.
 			new ThisAddIn(null) { Application = OutlookStandIn.Start() };
 			_appointment = Globals.ThisAddIn.Application.CreateItem(OlItemType.olAppointmentItem);
-		}
-
-		private static T Get<T>(object form, string field)
-		{
-			return (T)form.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-		}
-
-		/// <summary>
-		/// Acts once on the first open form that matches, after it has become visible. A failure is
-		/// kept and thrown by the test, never inside the modal loop.
-		/// </summary>
-		private static Func<System.Exception> WhenShown(Func<Form, bool> match, Action<Form> action)
-		{
-			System.Exception failure = null;
-			var timer = new Timer { Interval = 100 };
-			timer.Tick += (s, e) =>
-			{
-				var form = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Opacity == 1 && match(f));
-				if (form == null)
-					return;
-				timer.Dispose();
-				try
-				{
-					action(form);
-				}
-				catch (System.Exception ex)
-				{
-					failure = ex;
-					form.Close();
-				}
-			};
-			timer.Start();
-			return () => failure;
-		}
-
-		private static void Click(Form form, string button)
-		{
-			((Button)form.Controls.Find(button, true).Single()).PerformClick();
 		}
 
 		[TestMethod]

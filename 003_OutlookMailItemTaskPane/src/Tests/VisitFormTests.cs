@@ -52,8 +52,6 @@ namespace OutlookMailItemTaskPane.Tests
 		public void NewMeeting_FormListsServerData_TypeBuildsMandatoryFields_SaveStoresVisit()
 		{
 			InspectorWindow window = OutlookStandIn.NewMeeting(_outlook);
-			// The unknown attendee first: Mono's data-bound ListBox moves to the first item when the
-			// form clears the selection, which would open that item's visitor form again.
 			Answer(() => { window.Subject = "Boiler service"; window.To = "pia.unruh@elsewhere.example; " + Oskar; });
 			bool saveEnabledBeforeLastField = true;
 			int? addedId = null;
@@ -81,7 +79,10 @@ namespace OutlookMailItemTaskPane.Tests
 				addedId = visitors[0].Id;
 
 				Pick(Get<ComboBox>(form, "comboBoxVisitTypes"), "Contractor work");
-				Assert.AreEqual("Work permit", Get<TabControl>(form, "tabControlDetails").TabPages.Cast<TabPage>().Single().Text);
+				var tabs = Get<TabControl>(form, "tabControlDetails");
+				Assert.AreEqual("Work permit", tabs.TabPages.Cast<TabPage>().Single().Text);
+				// At its full designer height, not squeezed into its row.
+				Assert.IsTrue(tabs.Height >= 369);
 				Pick(Get<ComboBox>(form, "comboBoxSite"), "Head office");
 				Pick(Get<ComboBox>(form, "comboBoxBuilding"), "Main building");
 				Pick(Get<ComboBox>(form, "comboBoxRoom"), "Board room");

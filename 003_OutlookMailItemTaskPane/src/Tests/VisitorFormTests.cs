@@ -33,27 +33,40 @@ namespace OutlookMailItemTaskPane.Tests
 		[TestMethod]
 		public void UnknownParticipantWithOneContact_SavedVisitorShowsInTheList()
 		{
+			const string Lena = "lena.hartmann@partner.example";
 			var host = PrileVelRestClient.Instance.GetHost("harold.quist@company.example");
-			Globals.ThisAddIn.AppointmentVisitorsList[_appointment.GlobalAppointmentID] = new List<Visitor> { new Visitor("lena.hartmann@partner.example") };
+			var known = PrileVelRestClient.Instance.GetVisitors("oskar.lindqvist@winterberg-logistik.example").VisitorList.First();
+			_appointment.Subject = "Visitor form test";
+			Globals.ThisAddIn.AppointmentVisitorsList[_appointment.GlobalAppointmentID] = new List<Visitor> { known, new Visitor(Lena) };
 			using (var prileVelForm = new PrileVelForm(ref _appointment, host))
 			{
 				prileVelForm.Show();
+				var types = Get<ComboBox>(prileVelForm, "comboBoxVisitTypes");
+				types.SelectedIndex = types.FindStringExact("Business meeting");
 				string prefilled = null;
-				var failure = WhenShown(f => f is VisitorForm, f =>
+				var failure = WhenShown(f => f is VisitorForm visitorForm && visitorForm._visitor.Email == Lena, f =>
 				{
 					prefilled = Get<TextBox>(f, "textBoxFirstName").Text + " " + Get<TextBox>(f, "textBoxLastName").Text;
 					Click(f, "buttonSave");
 				});
+				bool otherOpened = false;
+				WhenShown(f => f is VisitorForm visitorForm && visitorForm._visitor.Email != Lena && !prileVelForm.IsDisposed, f =>
+				{
+					otherOpened = true;
+					f.Close();
+				});
 				var participants = Get<ListBox>(prileVelForm, "listBoxParticipants");
 				participants.ClearSelected();
-				participants.SelectedIndex = 0;
+				participants.SelectedIndex = 1;
 
 				Assert.IsNull(failure());
+				Assert.IsFalse(otherOpened);
 				Assert.AreEqual("Lena Hartmann", prefilled);
-				var shown = (Visitor)participants.Items[0];
+				Assert.IsTrue(Get<Button>(prileVelForm, "buttonApply").Enabled);
+				var shown = (Visitor)participants.Items[1];
 				Assert.IsTrue(shown.Id.HasValue);
 				Assert.AreEqual("Partner Example GmbH", shown.Company.Name);
-				Assert.AreSame(shown, Globals.ThisAddIn.AppointmentVisitorsList[_appointment.GlobalAppointmentID][0]);
+				Assert.AreSame(shown, Globals.ThisAddIn.AppointmentVisitorsList[_appointment.GlobalAppointmentID][1]);
 				var stored = PrileVelRestClient.Instance.GetVisitor(shown.Id.ToString());
 				Assert.AreEqual("Hartmann", stored.LastName);
 				Assert.AreEqual("Bern", PrileVelRestClient.Instance.GetCompany(stored.CompanyId.ToString()).City);

@@ -1048,7 +1048,12 @@ namespace OutlookMailItemTaskPane.Views
                 // Refresh redraws the items, so a visitor who now has an Id loses the error
                 // background and shows the edit link.
                 listBoxParticipants.Refresh();
+                // Mono moves the position of the bound list to the first item on the first clear,
+                // which selects it again without opening its form; the second clear leaves none selected.
+                listBoxParticipants.SelectedIndexChanged -= ListBoxParticipants_SelectedIndexChanged;
                 listBoxParticipants.ClearSelected();
+                listBoxParticipants.ClearSelected();
+                listBoxParticipants.SelectedIndexChanged += ListBoxParticipants_SelectedIndexChanged;
 
                 var listboxvisitors = new List<string>();
                 foreach (var item in listBoxParticipants.Items)
@@ -1084,6 +1089,7 @@ namespace OutlookMailItemTaskPane.Views
                     else
                     {
                         errorProvider.SetError(labelParticipants, "");
+                        ValidateForm();
                     }
                 }
             }

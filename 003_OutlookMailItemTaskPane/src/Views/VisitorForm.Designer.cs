@@ -57,7 +57,6 @@ namespace OutlookMailItemTaskPane.Views
             this.comboBoxCountry = new System.Windows.Forms.ComboBox();
             this.pictureBoxPhoto = new System.Windows.Forms.PictureBox();
             this.buttonPhoto = new System.Windows.Forms.Button();
-            this.tabControlDetails = new System.Windows.Forms.TabControl();
             this.buttonCancel = new VIBlend.WinForms.Controls.vButton();
             this.buttonSave = new VIBlend.WinForms.Controls.vButton();
             ((System.ComponentModel.ISupportInitialize)(this.errorProvider)).BeginInit();
@@ -87,7 +86,6 @@ namespace OutlookMailItemTaskPane.Views
             this.borderGroupBox.Controls.Add(this.groupBoxCompany);
             this.borderGroupBox.Controls.Add(this.pictureBoxPhoto);
             this.borderGroupBox.Controls.Add(this.buttonPhoto);
-            this.borderGroupBox.Controls.Add(this.tabControlDetails);
             this.borderGroupBox.Controls.Add(this.buttonCancel);
             this.borderGroupBox.Controls.Add(this.buttonSave);
             this.borderGroupBox.CornerRadius = 5;
@@ -96,7 +94,7 @@ namespace OutlookMailItemTaskPane.Views
             this.borderGroupBox.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.borderGroupBox.Location = new System.Drawing.Point(3, 3);
             this.borderGroupBox.Name = "borderGroupBox";
-            this.borderGroupBox.Size = new System.Drawing.Size(714, 594);
+            this.borderGroupBox.Size = new System.Drawing.Size(714, 434);
             this.borderGroupBox.TabIndex = 0;
             this.borderGroupBox.TabStop = false;
             // 
@@ -349,19 +347,11 @@ namespace OutlookMailItemTaskPane.Views
             this.buttonPhoto.Text = "...";
             this.buttonPhoto.Click += new System.EventHandler(this.ButtonPhoto_Click);
             // 
-            // tabControlDetails
-            // 
-            this.tabControlDetails.Location = new System.Drawing.Point(20, 395);
-            this.tabControlDetails.Name = "tabControlDetails";
-            this.tabControlDetails.SelectedIndex = 0;
-            this.tabControlDetails.Size = new System.Drawing.Size(670, 150);
-            this.tabControlDetails.TabIndex = 6;
-            // 
             // buttonCancel
             // 
             this.buttonCancel.AllowAnimations = true;
             this.buttonCancel.BackColor = System.Drawing.Color.Transparent;
-            this.buttonCancel.Location = new System.Drawing.Point(395, 557);
+            this.buttonCancel.Location = new System.Drawing.Point(395, 395);
             this.buttonCancel.Name = "buttonCancel";
             this.buttonCancel.RoundedCornersMask = ((byte)(15));
             this.buttonCancel.RoundedCornersRadius = 5;
@@ -376,7 +366,7 @@ namespace OutlookMailItemTaskPane.Views
             // 
             this.buttonSave.AllowAnimations = true;
             this.buttonSave.BackColor = System.Drawing.Color.Transparent;
-            this.buttonSave.Location = new System.Drawing.Point(549, 557);
+            this.buttonSave.Location = new System.Drawing.Point(549, 395);
             this.buttonSave.Name = "buttonSave";
             this.buttonSave.RoundedCornersMask = ((byte)(15));
             this.buttonSave.RoundedCornersRadius = 5;
@@ -392,7 +382,7 @@ namespace OutlookMailItemTaskPane.Views
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(248)))), ((int)(((byte)(248)))), ((int)(((byte)(248)))));
-            this.ClientSize = new System.Drawing.Size(720, 600);
+            this.ClientSize = new System.Drawing.Size(720, 440);
             this.Controls.Add(this.borderGroupBox);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
@@ -441,7 +431,6 @@ namespace OutlookMailItemTaskPane.Views
         private System.Windows.Forms.ComboBox comboBoxCountry;
         private System.Windows.Forms.PictureBox pictureBoxPhoto;
         private System.Windows.Forms.Button buttonPhoto;
-        private System.Windows.Forms.TabControl tabControlDetails;
         private VIBlend.WinForms.Controls.vButton buttonCancel;
         private VIBlend.WinForms.Controls.vButton buttonSave;
     }

@@ -134,11 +134,6 @@ namespace OutlookMailItemTaskPane.Views
             comboBoxCountry.DataSource = _countries.CountryList;
             comboBoxCountry.SelectedIndex = -1;
 
-            if (_fieldDefinitions.CustomFieldGroups != null && _fieldDefinitions.CustomFieldGroups.Count > 0)
-                CustomFieldsCreator.CreateCustomFields(tabControlDetails, _fieldDefinitions.CustomFieldGroups, false);
-            else
-                tabControlDetails.Visible = false;
-
             FillInFields();
             // A new visitor is looked up in the Outlook contacts; the form becomes visible after
             // that choice.
@@ -146,11 +141,7 @@ namespace OutlookMailItemTaskPane.Views
                 FillInLocalContact();
 
             foreach (var ctrl in AllControls.GetAllControls(this).Where(c => c.Tag is IFieldDefinition))
-            {
                 ctrl.TextChanged += Field_Changed;
-                if (ctrl is CheckBox checkBox) checkBox.CheckedChanged += Field_Changed;
-                if (ctrl is NullableDateTimePicker picker) picker.NullableValueChanged += Field_Changed;
-            }
 
             ValidateForm();
             Opacity = 1;
@@ -299,23 +290,7 @@ namespace OutlookMailItemTaskPane.Views
                 if (!definition.Mandatory)
                     continue;
 
-                bool filled;
-                switch (ctrl)
-                {
-                    case CheckBox checkBox:
-                        filled = checkBox.Checked;
-                        break;
-                    case NullableDateTimePicker nullableDateTimePicker:
-                        filled = nullableDateTimePicker.NullableValue != null;
-                        break;
-                    case MaskedTextBox maskTextBox:
-                        filled = maskTextBox.MaskCompleted;
-                        break;
-                    default:
-                        filled = !string.IsNullOrWhiteSpace(ctrl.Text);
-                        break;
-                }
-                if (!filled)
+                if (string.IsNullOrWhiteSpace(ctrl.Text))
                 {
                     SetFormErrorProvider(ctrl, string.Format(Settings.Default.requiredField, definition.Description));
                     isValid = false;

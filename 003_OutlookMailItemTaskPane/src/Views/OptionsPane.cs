@@ -578,6 +578,7 @@ namespace OutlookMailItemTaskPane.Views
             textBoxConnectionCheckTimeOut.Name = "textBoxConnectionCheckTimeOut";
             textBoxConnectionCheckTimeOut.Size = new Size(135, 20);
             textBoxConnectionCheckTimeOut.TabIndex = 12;
+            textBoxConnectionCheckTimeOut.TextChanged += TextBox_TextChanged;
             //
             // labelHTTPS
             //

@@ -116,6 +116,7 @@ namespace OutlookMailItemTaskPane
             _subjectTimerWrapper.Timer.Stop();
  
             var visit = XmlHelper.Deserialize<Visit>(_appointmentItem.UserProperties[ApplicationSettings.VISIT]?.Value);
+            visit = API_Calls.PrileVelRestClient.Instance.GetVisit(visit?.Id?.ToString()) ?? visit;
             if (visit?.Description?.Editable == false)
             {
                 if (_appointmentItem != null && !_appointmentItem.Subject.Equals(visit.Description.Value))

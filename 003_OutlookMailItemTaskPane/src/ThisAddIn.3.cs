@@ -89,7 +89,7 @@ namespace OutlookMailItemTaskPane
 							// Plugin might have been invisible because of the double tap in Outlook calendar
 							// problem.  But now user might have added an outside visitor which should result in
 							// plugin becoming visbile...
-							if (log.IsDebugEnabled) log.Debug("creating new InspectorWrapper: " + _appointmentItem.RequiredAttendees + " " + _host.Email);
+							if (log.IsDebugEnabled) log.Debug("creating new InspectorWrapper: " + _appointmentItem.RequiredAttendees + " " + _host?.Email);
 							_inspectorWrapper = new InspectorWrapper(_currentInspector, _appointmentItem, _host);
 							// Remove before Add because Dictionary.Add throws on a duplicate key
 							// when the inspector already had a wrapper.
@@ -109,6 +109,7 @@ namespace OutlookMailItemTaskPane
 						// a null value, and visit is then expected to be null so the checks are
 						// skipped.
 						Visit visit = XmlHelper.Deserialize<Visit>(_appointmentItem.UserProperties[ApplicationSettings.VISIT]?.Value);
+						visit = PrileVelRestClient.Instance.GetVisit(visit?.Id?.ToString()) ?? visit;
 						if (visit != null)
 						{
 							if (log.IsDebugEnabled) log.Debug("Visit found... (Status: " + Enum.GetName(typeof(VisitStatus), visit.Status) + ")");

@@ -24,8 +24,10 @@ namespace OutlookMailItemTaskPane
                 // The inspector is closed with discard before the item is redisplayed, so unsaved
                 // edits from the earlier state are thrown away.
                 DetermineHostAddress();
-                AppointmentItem appointment = _currentInspector.CurrentItem as AppointmentItem;
-                _currentInspector.Close(OlInspectorClose.olDiscard); // Clear pervious visit data
+                DetermineTranslations();
+                InitializeRuleSets();
+                AppointmentItem appointment = _currentInspector?.CurrentItem as AppointmentItem;
+                _currentInspector?.Close(OlInspectorClose.olDiscard); // Clear pervious visit data
                 if (appointment != null)
                 {
                     _appointmentItem = appointment;

@@ -100,7 +100,9 @@ namespace OutlookMailItemTaskPane {
                 EncryptPassword();
                 CheckOptions();
                 DetermineCultureInfo();
-                if (ApplicationSettings.Settings.ConnectionAvailable && Properties.Settings.Default.ContinueLoading) {
+                // Without the server, the pane offers the reload, which loads from the server later.
+                RequiresReload = !ApplicationSettings.Settings.ConnectionAvailable;
+                if (!RequiresReload && Properties.Settings.Default.ContinueLoading) {
                     DetermineHostAddress();
                     if (Properties.Settings.Default.ContinueLoading) {
                         DetermineTranslations();

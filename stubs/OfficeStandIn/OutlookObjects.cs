@@ -416,7 +416,7 @@ namespace OfficeStandIn
 			set
 			{
 				var wallClock = StartInStartTimeZone;
-				Set(ref _state.StartZone, ((OutlookTimeZone)value).Zone, "StartTimeZone");
+				Set(ref _state.StartZone, TimeZoneInfo.FindSystemTimeZoneById(value.ID), "StartTimeZone");
 				StartInStartTimeZone = wallClock;
 			}
 		}
@@ -427,7 +427,7 @@ namespace OfficeStandIn
 			set
 			{
 				var wallClock = EndInEndTimeZone;
-				Set(ref _state.EndZone, ((OutlookTimeZone)value).Zone, "EndTimeZone");
+				Set(ref _state.EndZone, TimeZoneInfo.FindSystemTimeZoneById(value.ID), "EndTimeZone");
 				EndInEndTimeZone = wallClock;
 			}
 		}

@@ -123,9 +123,7 @@ namespace OutlookMailItemTaskPane.Core
             catch(Exception exception)
             {
                 string exceptionMessageDetail = exception.InnerException != null ? "=> " + exception.InnerException.Message : "";
-                // This logging calls GetRestClientBaseAddress again. If that call was what threw,
-                // it can throw again here, outside the try.
-                log.Error("Ping to '" + PrileVelRestClientCreator.Instance.GetRestClientBaseAddress().Host + "' failed: " + exception.Message + " " + exceptionMessageDetail);
+                log.Error("Ping to '" + PrileVelRestClientCreator.Instance.GetRestClientBaseAddress()?.Host + "' failed: " + exception.Message + " " + exceptionMessageDetail);
             }
             return false;
         }

@@ -119,6 +119,35 @@ namespace OutlookMailItemTaskPane.Tests
 		}
 
 		[TestMethod]
+		public void StartedWithServerDown_OfflineButton_ServerBack_ReloadLoadsHostTextsRuleSets_ThenForm()
+		{
+			Connect(8082);
+			Assert.AreEqual(0, Start().Count);
+			InspectorWindow window = OutlookStandIn.NewMeeting(_outlook);
+			Assert.AreEqual(0, Answer(() => window.To = Nadia).Count);
+			var button = ((TaskPaneControl)window.TaskPaneControls.Single()).buttonShowPrileVelForm;
+			Assert.AreEqual(Settings.Default.reloadDisabledPlugin, button.Text);
+
+			Settings.Default.buttonShowWindow = "";
+			typeof(RecipientInspector).GetField("_ruleSets", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(RecipientInspector.Instance, new List<RuleSet>());
+			Process server = StartServer(8082);
+			try
+			{
+				Assert.AreEqual(0, Answer(button.PerformClick).Count);
+				Assert.AreEqual("Quist", Get<Host>(Globals.ThisAddIn, "_host").LastName);
+				Assert.AreEqual("An external participant is invited. Click here to enter the visit details.", Settings.Default.buttonShowWindow);
+				Assert.AreEqual(1, Get<List<RuleSet>>(RecipientInspector.Instance, "_ruleSets").Count);
+				InspectorWindow reloaded = OutlookStandIn.WindowOf(_outlook.ActiveInspector());
+				var form = Answer(((TaskPaneControl)reloaded.TaskPaneControls.Single()).buttonShowPrileVelForm.PerformClick);
+				CollectionAssert.AreEqual(new[] { nameof(PrileVelForm) }, form);
+			}
+			finally
+			{
+				server.Kill();
+			}
+		}
+
+		[TestMethod]
 		public void OptionsPagesAdd_AddsTheOptionsPage()
 		{
 			Start();
@@ -134,12 +163,16 @@ namespace OutlookMailItemTaskPane.Tests
 			DateTime start = InProgress;
 			InspectorWindow window = OpenRegisteredMeeting(VisitStatus.IN_PROGRESS, start, VisitorStatus.ARRIVED, Oskar);
 
-			List<string> boxes = Answer(() => window.Start = start.AddHours(2));
-			CollectionAssert.Contains(boxes, Settings.Default.changeStartTimeOfVisitInProgress + "\n" + Settings.Default.pleaseContact);
-			Assert.AreEqual(start, window.Item.StartInStartTimeZone);
-			Assert.AreEqual(TimeZoneInfo.Local.Id, window.Item.StartTimeZone.ID);
+			// Twice: an error on the first restore would leave the start guard off.
+			for (int i = 1; i <= 2; i++)
+			{
+				List<string> startBoxes = Answer(() => window.Start = start.AddHours(i));
+				CollectionAssert.AreEqual(new[] { Settings.Default.changeStartTimeOfVisitInProgress + "\n" + Settings.Default.pleaseContact }, startBoxes);
+				Assert.AreEqual(start, window.Item.StartInStartTimeZone);
+				Assert.AreEqual(TimeZoneInfo.Local.Id, window.Item.StartTimeZone.ID);
+			}
 
-			boxes = Answer(() => window.Subject = "Renamed");
+			List<string> boxes = Answer(() => window.Subject = "Renamed");
 			CollectionAssert.Contains(boxes, Settings.Default.changeSubjectNotAllowed + "\n" + Settings.Default.pleaseContact);
 			Assert.AreEqual("Guard test", window.Item.Subject);
 		}
@@ -224,21 +257,28 @@ namespace OutlookMailItemTaskPane.Tests
 		}
 
 		/// <summary>
-		/// A saved meeting of the current user, 2 h from start (local time), carrying the server's copy of a
-		/// new visit with the given status and visitor status, opened in its window with its task pane.
+		/// A saved meeting of the current user, 2 h from start (local time), carrying the copy of its visit
+		/// that Send stored (expected, tomorrow), opened in its window with its task pane; on the server the
+		/// visit has since got the given start, status and visitor status.
 		/// </summary>
 		private InspectorWindow OpenRegisteredMeeting(VisitStatus status, DateTime start, VisitorStatus visitorStatus, params string[] attendees)
 		{
 			var visit = new Visit
 			{
-				TypeId = new EditableIntegerType { Value = 1 }, Status = status, Description = new EditableStringType { Value = "Guard test" },
+				TypeId = new EditableIntegerType { Value = 1 }, Description = new EditableStringType { Value = "Guard test" },
 				Hosts = new VisitHosts { HostList = new List<int> { 1 } },
-				Visitors = new VisitVisitors { VisitorList = attendees.Select(a => new VisitVisitor { Id = PrileVelRestClient.Instance.GetVisitors(a).VisitorList.First().Id.Value, Status = visitorStatus }).ToList() },
-				StartDateTime = new EditableDateTimeType { DateTimeOffset = new DateTimeOffset(start) },
-				EndDateTime = new EditableDateTimeType { DateTimeOffset = new DateTimeOffset(start.AddHours(2)) },
+				Visitors = new VisitVisitors { VisitorList = attendees.Select(a => new VisitVisitor { Id = PrileVelRestClient.Instance.GetVisitors(a).VisitorList.First().Id.Value }).ToList() },
+				StartDateTime = new EditableDateTimeType { DateTimeOffset = new DateTimeOffset(DateTime.Today.AddDays(1)) },
+				EndDateTime = new EditableDateTimeType { DateTimeOffset = new DateTimeOffset(DateTime.Today.AddDays(1).AddHours(2)) },
 				Timezone = new EditableTimeZoneType { WindowsTzId = TimeZoneInfo.Local.Id }
 			};
 			visit = PrileVelRestClient.Instance.GetVisit(PrileVelRestClient.Instance.PostVisit(visit).Item1.ToString());
+			string sentCopy = XmlHelper.Serialize(visit);
+			visit.Status = status;
+			visit.Visitors.VisitorList.ForEach(v => v.Status = visitorStatus);
+			visit.StartDateTime = new EditableDateTimeType { DateTimeOffset = new DateTimeOffset(start) };
+			visit.EndDateTime = new EditableDateTimeType { DateTimeOffset = new DateTimeOffset(start.AddHours(2)) };
+			PrileVelRestClient.Instance.UpdateVisit(visit);
 
 			Outlook.AppointmentItem item = _outlook.CreateItem(Outlook.OlItemType.olAppointmentItem);
 			item.MeetingStatus = Outlook.OlMeetingStatus.olMeeting;
@@ -246,7 +286,7 @@ namespace OutlookMailItemTaskPane.Tests
 			item.Start = start;
 			item.End = start.AddHours(2);
 			foreach (string attendee in attendees) item.Recipients.Add(attendee).Resolve();
-			item.UserProperties.Add(ApplicationSettings.VISIT, Outlook.OlUserPropertyType.olText).Value = XmlHelper.Serialize(visit);
+			item.UserProperties.Add(ApplicationSettings.VISIT, Outlook.OlUserPropertyType.olText).Value = sentCopy;
 			item.Save();
 			Answer(() => item.Display());
 			Assert.AreEqual(1, OutlookStandIn.WindowOf(_outlook.ActiveInspector()).TaskPaneControls.Count());

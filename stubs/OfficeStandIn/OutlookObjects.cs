@@ -409,7 +409,10 @@ namespace OfficeStandIn
 			set => Set(ref _state.EndUtc, ToUtc(value, _state.EndZone), "End", "EndInEndTimeZone");
 		}
 
-		/// <summary>Setting a zone keeps the wall-clock time, as Outlook's time zone field does.</summary>
+		/// <summary>
+		/// Setting a zone keeps the wall-clock time, as Outlook's time zone field does. The zone is found by
+		/// its ID: Mono's proxy for the COM-releasable OutlookTimeZone can't read the object's fields.
+		/// </summary>
 		public TimeZone StartTimeZone
 		{
 			get => new OutlookTimeZone(_state.StartZone);
@@ -737,7 +740,7 @@ namespace OfficeStandIn
 	{
 		static OutlookTimeZone() => ExtensibleClassFactory.RegisterObjectCreationCallback(p => Marshal.GetIUnknownForObject(new object()));
 
-		internal readonly TimeZoneInfo Zone;
+		private readonly TimeZoneInfo Zone;
 
 		internal OutlookTimeZone(TimeZoneInfo zone)
 		{

@@ -66,9 +66,10 @@ namespace InstallerClass
 
             string installFolder = "";
 
-            // The key is written by SaveParameters during Install. Without it, the folder is
-            // rebuilt from the plugin assembly's version information instead.
-            if (savedState.Contains("InstallPath"))
+            // The key is written by SaveParameters during Install. Without it, or with no value
+            // saved under it, the folder is rebuilt from the plugin assembly's version information
+            // instead.
+            if (savedState["InstallPath"] != null)
             {
                 installFolder = savedState["InstallPath"].ToString();
             }

@@ -48,6 +48,10 @@ namespace OutlookMailItemTaskPane.Tests
 			Assert.AreEqual(0, InstallUtil("/u \"" + installer + "\"").ExitCode);
 			CollectionAssert.AreEquivalent(new[] { "other.txt", "InstallerClass.dll", "OUTLOOK" },
 				Directory.GetFiles(folder).Select(Path.GetFileName).ToArray());
+
+			// Installed without the install-path parameter: uninstall falls back to the plugin's folder.
+			Assert.AreEqual(0, InstallUtil("\"" + installer + "\"").ExitCode);
+			Assert.AreEqual(0, InstallUtil("/u \"" + installer + "\"").ExitCode);
 		}
 
 		private static Process InstallUtil(string arguments)

@@ -76,9 +76,8 @@ namespace OutlookMailItemTaskPane
                             // The pane is shown only for inspectors that have a wrapper entry.
                             SetPluginVisible(_inspectorWrappersValue.ContainsKey(activeWindow));
                             if (log.IsDebugEnabled) log.Debug("Global appointmentitem ID: " + _appointmentItem.GlobalAppointmentID);
-                            // Without a GlobalAppointmentID the appointment gets an empty list.
-                            // With an ID that has no entry in _appointmentVisitorList, the list
-                            // from the previous appointment is kept.
+                            // Without a GlobalAppointmentID, or with one that has no entry in
+                            // _appointmentVisitorList, the appointment gets an empty list.
                             if (_appointmentItem.GlobalAppointmentID != null)
                             {
                                 if(_appointmentVisitorList.ContainsKey(_appointmentItem.GlobalAppointmentID))
@@ -86,6 +85,10 @@ namespace OutlookMailItemTaskPane
                                     // A stored null becomes an empty list so callers never see
                                     // null here.
                                     _visitorsList = _appointmentVisitorList[_appointmentItem.GlobalAppointmentID] ?? new List<Visitor>();
+                                }
+                                else
+                                {
+                                    _visitorsList = new List<Visitor>();
                                 }
                             }
                             else
@@ -115,11 +118,11 @@ namespace OutlookMailItemTaskPane
             _subjectTimerWrapper.ShouldTimerStart = false;
             _subjectTimerWrapper.Timer.Stop();
  
-            var visit = XmlHelper.Deserialize<Visit>(_appointmentItem.UserProperties[ApplicationSettings.VISIT]?.Value);
+            var visit = XmlHelper.Deserialize<Visit>(_appointmentItem?.UserProperties[ApplicationSettings.VISIT]?.Value);
             visit = API_Calls.PrileVelRestClient.Instance.GetVisit(visit?.Id?.ToString()) ?? visit;
             if (visit?.Description?.Editable == false)
             {
-                if (_appointmentItem != null && !_appointmentItem.Subject.Equals(visit.Description.Value))
+                if (_appointmentItem != null && !string.Equals(_appointmentItem.Subject, visit.Description.Value))
                 {
                     var dialogResult = DialogHandler.ShowPrileVelErrorMessage($"You're not allowed to change the subject of a visit that's in progress.", 
                        $"{Settings.Default.changeSubjectNotAllowed}\n{Settings.Default.pleaseContact}");  

@@ -148,12 +148,11 @@ namespace OutlookMailItemTaskPane
 								{
 									string email = OutlookHelper.GetRecipientEmail(item);
 									// The organizer domain is looked up for every recipient, and
-									// the match is a substring test, so an address that merely
-									// contains the domain text is also skipped.
+									// only an address ending in it (from the '@') is skipped.
 									string hostDomain = OutlookHelper.GetOrganizerDomain(_appointmentItem);
 
 									if (log.IsDebugEnabled) log.Debug("hostdomain: " + hostDomain);
-									if (string.IsNullOrEmpty(email) || email.ToLower().Contains(hostDomain.ToLower())) continue;
+									if (string.IsNullOrEmpty(email) || email.ToLower().EndsWith(hostDomain.ToLower())) continue;
 
 									// One REST call per external recipient on the UI thread,
 									// repeated on every tick while the visit is in progress.
@@ -202,7 +201,7 @@ namespace OutlookMailItemTaskPane
 											if (recipient != null) Marshal.FinalReleaseComObject(recipient);
 										}
 
-										// Released only on the OK path; if the dialog returns
+										// On the OK path the tick ends here; if the dialog returns
 										// anything else, execution falls through to the recipient
 										// scan below.
 										Marshal.FinalReleaseComObject(recipients);
@@ -210,6 +209,7 @@ namespace OutlookMailItemTaskPane
 										return;
 									}
 								}
+								Marshal.FinalReleaseComObject(recipients);
 							}
 						}
 
@@ -317,7 +317,7 @@ namespace OutlookMailItemTaskPane
 			if (log.IsDebugEnabled) log.Debug(MethodBase.GetCurrentMethod().Name + "()");
 			outsideVisitor = false;
 
-			string meetingOrganizer = _appointmentItem.GetOrganizer().Address;
+			string meetingOrganizer = _appointmentItem.GetOrganizer()?.Address;
 			if (log.IsDebugEnabled) log.Debug("Appointment organizer: " + meetingOrganizer);
 
 			string meetingOrganizerEmailAddress = OutlookHelper.GetAppointmentOrganizerEmail(_appointmentItem);
@@ -398,9 +398,9 @@ namespace OutlookMailItemTaskPane
 		}
 
 		/// <summary>
-		/// Adds a placeholder Visitor at once so the UI is not held up; a pool thread then swaps in
-		/// the service's records. The cache entry is created before the lookup, so later calls
-		/// reuse it even while it is still empty.
+		/// Adds a placeholder Visitor at once so the UI is not held up; a pool thread then looks up
+		/// the service's records, which the UI thread swaps in. The cache entry is created before the
+		/// lookup, so later calls reuse it even while it is still empty.
 		/// </summary>
 		private void AddToVisitorsList(string email)
 		{
@@ -422,48 +422,52 @@ namespace OutlookMailItemTaskPane
 
 				_prileVelVisitorList.Add(email, new List<Visitor>());
 
-				// The background work changes _visitorsList and the cache without locking, while
-				// the UI thread may read or clear them at the same time.
+				// The lookup runs in the background; its result is applied on this (the UI) thread,
+				// which also reads and clears _visitorsList and the cache.
+				SynchronizationContext uiThread = SynchronizationContext.Current ?? new WindowsFormsSynchronizationContext();
 				ThreadPool.QueueUserWorkItem(x =>
 				{
 					Visitors visitsForEmail = PrileVelRestClient.Instance.GetVisitors(email);
 
-					if (visitsForEmail != null && visitsForEmail.VisitorList.Count > 0)
+					uiThread.Post(y =>
 					{
-						if (log.IsDebugEnabled) log.Debug($"{visitsForEmail.VisitorList.Count} visitors for email '{email}' found in prileVel!");
-						_prileVelVisitorList[email].Clear();
-
-						foreach (Visitor splittedVisit in visitsForEmail.VisitorList)
+						if (visitsForEmail != null && visitsForEmail.VisitorList.Count > 0)
 						{
-							splittedVisit.GetCompany();
+							if (log.IsDebugEnabled) log.Debug($"{visitsForEmail.VisitorList.Count} visitors for email '{email}' found in prileVel!");
+							_prileVelVisitorList[email].Clear();
 
-							if (log.IsDebugEnabled) log.Debug($"Replace temporary added visitor with email '{splittedVisit.Email}' in visitorList with prileVel visitor {splittedVisit.Id}...");
-							// Matches the placeholder by case-insensitive email. One email can map
-							// to several service visitors; only the first replaces the
-							// placeholder, since the placeholder is gone after that and later
-							// matches find the replaced entry instead.
-							Visitor orgVisitor = _visitorsList.FirstOrDefault(i => i.Email.ToLower() == splittedVisit.Email.ToLower());
-							if (orgVisitor != null)
+							foreach (Visitor splittedVisit in visitsForEmail.VisitorList)
 							{
-								int index = _visitorsList.IndexOf(orgVisitor);
-								if (index != -1)
-									_visitorsList[index] = splittedVisit;
+								splittedVisit.GetCompany();
 
-								_prileVelVisitorList[email].Add(splittedVisit);
-							}
-							else
-							{
-								log.Warn($"No visitor found in visitorList with email '{splittedVisit.Email}'???");
+								if (log.IsDebugEnabled) log.Debug($"Replace temporary added visitor with email '{splittedVisit.Email}' in visitorList with prileVel visitor {splittedVisit.Id}...");
+								// Matches the placeholder by case-insensitive email. One email can map
+								// to several service visitors; only the first replaces the
+								// placeholder, since the placeholder is gone after that and later
+								// matches find the replaced entry instead.
+								Visitor orgVisitor = _visitorsList.FirstOrDefault(i => i.Email.ToLower() == splittedVisit.Email.ToLower());
+								if (orgVisitor != null)
+								{
+									int index = _visitorsList.IndexOf(orgVisitor);
+									if (index != -1)
+										_visitorsList[index] = splittedVisit;
+
+									_prileVelVisitorList[email].Add(splittedVisit);
+								}
+								else
+								{
+									log.Warn($"No visitor found in visitorList with email '{splittedVisit.Email}'???");
+								}
 							}
 						}
-					}
-					else
-					{
-						if (log.IsDebugEnabled) log.Debug($"No visitor known in prileVel with email '{visitor.Email}'");
-						// Unknown to the service: the placeholder itself is cached so later calls
-						// reuse it.
-						_prileVelVisitorList[email].Add(visitor);
-					}
+						else
+						{
+							if (log.IsDebugEnabled) log.Debug($"No visitor known in prileVel with email '{visitor.Email}'");
+							// Unknown to the service: the placeholder itself is cached so later calls
+							// reuse it.
+							_prileVelVisitorList[email].Add(visitor);
+						}
+					}, null);
 				});
 			}
 		}

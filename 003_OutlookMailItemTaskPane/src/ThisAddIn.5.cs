@@ -130,14 +130,14 @@ namespace OutlookMailItemTaskPane
             // Outlook collections are 1-based. After Remove(i) the later recipients shift down by
             // one, so i is stepped back to look at the same index again. For example, removing
             // recipient 2 of 4 makes the old recipient 3 the new recipient 2.
-            for (int i = 1; i <= appointment.Recipients.Count; i++)
+            for (int i = 1; i <= recipients.Count; i++)
             {
                 Outlook.Recipient recipient = recipients[i];
                 string emailAddress = OutlookHelper.GetRecipientEmail(recipient);
 
-                // This is a substring test and not an exact domain comparison. An outside address
-                // that merely contains the organizer's domain text is kept.
-                if (!emailAddress.ToLower().Contains(emailDomain.ToLower())) // don't remove the sender or host from the invitation
+                // The address must end in the organizer's domain (from the '@'); an outside address
+                // that merely contains the domain text is removed.
+                if (!emailAddress.ToLower().EndsWith(emailDomain.ToLower())) // don't remove the sender or host from the invitation
                 {
                     recipients.Remove(i);
                     i--;
@@ -145,6 +145,8 @@ namespace OutlookMailItemTaskPane
                     // reference to the detached COM object.
                     Marshal.FinalReleaseComObject(recipient);
                 }
+                else
+                    Marshal.FinalReleaseComObject(recipient);
             }
 
             foreach (Visitor visitor in linkedVisitors)

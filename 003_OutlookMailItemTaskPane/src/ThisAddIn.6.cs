@@ -45,20 +45,14 @@ namespace OutlookMailItemTaskPane
                 var startSystemTimeZone = System.TimeZoneInfo.FindSystemTimeZoneById(originalStartTimeZone.ID);
                 var endSystemTimeZone = System.TimeZoneInfo.FindSystemTimeZoneById(originalEndTimeZone.ID);
 
-                // The offset is built by hand as the base offset plus one hour when the local time
-                // falls in daylight saving. Example: 10:00 in a zone with base +01:00 during
-                // summer gives 10:00 +02:00. This matches zones whose daylight shift is exactly
-                // one hour.
+                // The offset is the zone's offset at that local time, daylight saving included.
+                // Example: 10:00 in a zone with base +01:00 during summer gives 10:00 +02:00.
                 var adjustedStartDateTimeOffset = new DateTimeOffset(startDateTime.Year, startDateTime.Month, startDateTime.Day,
                                                  startDateTime.Hour, startDateTime.Minute, startDateTime.Second,
-                                                 startSystemTimeZone.IsDaylightSavingTime(startDateTime) ?
-                                                 startSystemTimeZone.BaseUtcOffset.Add(new TimeSpan(0, 1, 0, 0)) :
-                                                 startSystemTimeZone.BaseUtcOffset);
+                                                 startSystemTimeZone.GetUtcOffset(startDateTime));
                 var adjustedEndDateTimeOffset = new DateTimeOffset(endDateTime.Year, endDateTime.Month, endDateTime.Day,
                                                  endDateTime.Hour, endDateTime.Minute, endDateTime.Second,
-                                                 endSystemTimeZone.IsDaylightSavingTime(endDateTime) ?
-                                                 endSystemTimeZone.BaseUtcOffset.Add(new TimeSpan(0, 1, 0, 0)) :
-                                                 endSystemTimeZone.BaseUtcOffset);
+                                                 endSystemTimeZone.GetUtcOffset(endDateTime));
 
                 var timezones = Application.TimeZones;
 

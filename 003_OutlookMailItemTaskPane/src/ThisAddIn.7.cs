@@ -215,9 +215,11 @@ namespace OutlookMailItemTaskPane {
 
                 if (newVisitor != null) {
                     // The company data is requested at once, on this thread, for every recipient
-                    // already known to the service.
+                    // already known to the service, and the entry holds the visitor, so it is
+                    // looked up again below instead of added.
                     if(log.IsInfoEnabled) log.Info($"PRIME already knows person '{newVisitor.Email}' with companyId '{newVisitor.ErpNo}'");
                     var companyfound = PrileVelRestClient.Instance.RequestCompanyData(newVisitor);
+                    lock (_prileVeloVisitorListLock) _prileVelVisitorList[recipientEmailAddress].Add(newVisitor);
                 }
             }
 
@@ -225,10 +227,9 @@ namespace OutlookMailItemTaskPane {
 
             // Get company for added visitors if one was found in prilevel.
             log.Info($"Enriching all existing and added visitors with PRIME company data through PRIME Call (async)...");
-            // The keys are copied with ToList before the loop, and only entries whose list already
-            // holds at least one visitor are visited. Entries that are still empty are skipped
-            // here.
-            foreach (var email in _prileVelVisitorList.Where(pair => pair.Value != null && pair.Value.Any()).Select(pair => pair.Key).ToList()) {
+            // The keys are copied with ToList before the loop. An entry that is still empty gets a
+            // new visitor; one holding a known visitor is looked up again.
+            foreach (var email in _prileVelVisitorList.Where(pair => pair.Value != null).Select(pair => pair.Key).ToList()) {
                 try {
                     // Add new (non-existing) visitor to prime.
                     if (_prileVelVisitorList.ContainsKey(email) && _prileVelVisitorList[email].Count == 0) {
@@ -246,43 +247,52 @@ namespace OutlookMailItemTaskPane {
                         var unknownVisitor = new Visitor { Email = email };
                         // The lookup runs on a thread-pool thread, so this method returns before
                         // the lists are refreshed. Code reading the lists right after this call
-                        // may still see the old contents.
+                        // may still see the old contents. The lists are changed back on this
+                        // (the UI) thread, one lookup after the other, and a failure there is
+                        // logged like one in this loop.
+                        SynchronizationContext uiThread = SynchronizationContext.Current ?? new System.Windows.Forms.WindowsFormsSynchronizationContext();
                         ThreadPool.QueueUserWorkItem(x => {
                             // Get already known visitors from prilevel.
                             var visitors = PrileVelRestClient.Instance.GetVisitors(email);
 
-                            if (visitors != null && visitors.VisitorList.Count > 0) {
-                                if(log.IsDebugEnabled) log.Debug($"{visitors.VisitorList.Count} visitors for email '{email}' found in prileVel!");
-                                // The list is cleared before it is refilled, so after a successful
-                                // lookup it holds only the records the service returned.
-                                _prileVelVisitorList[email].Clear();
+                            uiThread.Post(y => {
+                                try {
+                                    if (visitors != null && visitors.VisitorList.Count > 0) {
+                                        if(log.IsDebugEnabled) log.Debug($"{visitors.VisitorList.Count} visitors for email '{email}' found in prileVel!");
+                                        // The list is cleared before it is refilled, so after a successful
+                                        // lookup it holds only the records the service returned.
+                                        _prileVelVisitorList[email].Clear();
 
-                                // Update known companies for visitors - replace initialized ones and remove ones with no company information.
-                                foreach (var visitor in visitors.VisitorList) {
-                                    visitor.GetCompany();
+                                        // Update known companies for visitors - replace initialized ones and remove ones with no company information.
+                                        foreach (var visitor in visitors.VisitorList) {
+                                            visitor.GetCompany();
 
-                                    if (log.IsDebugEnabled) log.Debug($"Replace temporary added visitor with email '{visitor.Email}' in visitorList with prileVel visitor {visitor.Id}...");
-                                    // The match ignores case through ToLower on both sides,
-                                    // because addresses may differ only in case.
-                                    var visitorTemp = _visitorsList.FirstOrDefault(i => i.Email.ToLower() == visitor.Email.ToLower());
-                                    if (visitorTemp != null) {
-                                        // The record is replaced at the same index, so the list
-                                        // keeps its order and its length.
-                                        var ind = _visitorsList.IndexOf(visitorTemp);
-                                        if(ind != -1)
-                                            _visitorsList[ind] = visitor;
+                                            if (log.IsDebugEnabled) log.Debug($"Replace temporary added visitor with email '{visitor.Email}' in visitorList with prileVel visitor {visitor.Id}...");
+                                            // The match ignores case through ToLower on both sides,
+                                            // because addresses may differ only in case.
+                                            var visitorTemp = _visitorsList.FirstOrDefault(i => i.Email.ToLower() == visitor.Email.ToLower());
+                                            if (visitorTemp != null) {
+                                                // The record is replaced at the same index, so the list
+                                                // keeps its order and its length.
+                                                var ind = _visitorsList.IndexOf(visitorTemp);
+                                                if(ind != -1)
+                                                    _visitorsList[ind] = visitor;
 
-                                        _prileVelVisitorList[email].Add(visitor);
+                                                _prileVelVisitorList[email].Add(visitor);
+                                            } else {
+                                                log.Warn($"No visitor found in visitorList with email '{visitor.Email}'???");
+                                            }
+                                        }
                                     } else {
-                                        log.Warn($"No visitor found in visitorList with email '{visitor.Email}'???");
+                                        if(log.IsDebugEnabled) log.Debug($"No visitor known in prileVel with email '{unknownVisitor.Email}'");
+                                        // When the service knows no visitor for the address, a record
+                                        // holding only the email is kept, so the entry is not left empty.
+                                        _prileVelVisitorList[email].Add(unknownVisitor);
                                     }
+                                } catch (System.Exception ex) {
+                                    log.Error(ex.Message, ex);
                                 }
-                            } else {
-                                if(log.IsDebugEnabled) log.Debug($"No visitor known in prileVel with email '{unknownVisitor.Email}'");
-                                // When the service knows no visitor for the address, a record
-                                // holding only the email is kept, so the entry is not left empty.
-                                _prileVelVisitorList[email].Add(unknownVisitor);
-                            }
+                            }, null);
                         });
                     }
                 }
@@ -299,7 +309,7 @@ namespace OutlookMailItemTaskPane {
             // writes its type and the companies to files.
             if (MailItemHelper.MailItemConfig.Debug) {
                 // Save visitor types (wkzward) for dev.
-                if (_visitorsList.FirstOrDefault().VisitorType.Aware) {
+                if (_visitorsList.FirstOrDefault()?.VisitorType.Aware == true) {
                     FileHelper.SaveVisitorTypeToFile(_visitorsList.FirstOrDefault().VisitorType);
                 }
                 // Save company for dev.

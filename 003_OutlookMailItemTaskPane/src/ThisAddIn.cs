@@ -88,7 +88,7 @@ namespace OutlookMailItemTaskPane
                         // In addition to A, P, O and S, this REINSTALLMODE option causes an install to replace files that are missing or invalid in the installation with the version obtained from the install source.
                         // Note that during self-repair operations (for example, repair was used because a desktop icon is missing), if the internal logic determines that a new version of a file is available, it will reinstall that file.
                         var msiExecArgs = $"/i \"{downloadedSetupLocation}\" REINSTALLMODE=amus /qn /norestart /l*vx! \"{installationLogFileLocation}\"";
-                        statusCode = RunMsiExec(process, Path.GetTempPath(), msiExecArgs);
+                        statusCode = RunMsiExec(ref process, Path.GetTempPath(), msiExecArgs);
                         if (statusCode == 0)
                         {
                             DialogHandler.ShowInformationMessage($"Update to {availableSetupVersion} succesfully finished. (Exit code: {statusCode})", Settings.Default.updateFinishedMessage, Settings.Default.updateQuestionTitle);
@@ -112,14 +112,15 @@ namespace OutlookMailItemTaskPane
                     finally
                     {
                         process?.Close();
-                        var installationResult = File.ReadAllText(installationLogFileLocation);
-                        log.Info(installationResult);
+                        // msiexec writes no log when it did not start, e.g. when elevation was declined.
+                        if (File.Exists(installationLogFileLocation))
+                            log.Info(File.ReadAllText(installationLogFileLocation));
                     }
                 }
             }
         }
 
-        private static int RunMsiExec(Process process, string workingDirectory, string command)
+        private static int RunMsiExec(ref Process process, string workingDirectory, string command)
         {
             if (process == null)
             {
@@ -267,10 +268,10 @@ namespace OutlookMailItemTaskPane
 
             var visitStartOffset = new DateTimeOffset(startInStartTimeZone.Year, startInStartTimeZone.Month,
                 startInStartTimeZone.Day, startInStartTimeZone.Hour, startInStartTimeZone.Minute,
-                startInStartTimeZone.Second, tzStart.IsDaylightSavingTime(startInStartTimeZone) ? tzStart.BaseUtcOffset.Add(new TimeSpan(0, 1, 0, 0)) : tzStart.BaseUtcOffset);
+                startInStartTimeZone.Second, tzStart.GetUtcOffset(startInStartTimeZone));
             var visitEndOffset = new DateTimeOffset(endInEndTimeZone.Year, endInEndTimeZone.Month,
                 endInEndTimeZone.Day, endInEndTimeZone.Hour, endInEndTimeZone.Minute,
-                endInEndTimeZone.Second, tzEnd.IsDaylightSavingTime(endInEndTimeZone) ? tzEnd.BaseUtcOffset.Add(new TimeSpan(0, 1, 0, 0)) : tzEnd.BaseUtcOffset);
+                endInEndTimeZone.Second, tzEnd.GetUtcOffset(endInEndTimeZone));
 
             visit.StartDateTime = new EditableDateTimeType {DateTimeOffset = visitStartOffset};
             visit.EndDateTime = new EditableDateTimeType {DateTimeOffset = visitEndOffset};
@@ -346,7 +347,7 @@ namespace OutlookMailItemTaskPane
 
                     DialogHandler.ShowPrileVelErrorMessage(msg, ex);
 
-                    var organizer = _appointmentItem.GetOrganizer().GetExchangeUser().PrimarySmtpAddress;
+                    var organizer = OutlookHelper.GetAppointmentOrganizerEmail(_appointmentItem);
                     var appt = new AppointmentWrapper
                     {
                         StartTime = _appointmentItem.Start,

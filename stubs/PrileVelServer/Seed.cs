@@ -108,7 +108,7 @@ namespace PrileVelServer
 
 	/// <summary>
 	/// A stored visit with the search string the server keeps beside it. When todayFrom and
-	/// todayUntil (UTC times of day) are given, the visit is moved to today at start-up.
+	/// todayUntil (local times of day) are given, the visit is moved to today at start-up.
 	/// </summary>
 	public class StoredVisit
 	{

@@ -25,7 +25,7 @@ namespace PrileVelServer
 			lastCompanyId = Seed.Companies.CompanyList.Max(c => c.Id ?? 0);
 			lastVisitId = Seed.Visits.Max(s => s.Visit.Id ?? 0);
 
-			DateTimeOffset today = new DateTimeOffset(DateTime.Today.Year, DateTime.Today.Month, DateTime.Today.Day, 0, 0, 0, TimeSpan.Zero);
+			DateTimeOffset today = new DateTimeOffset(DateTime.Today);
 			foreach (StoredVisit stored in Seed.Visits)
 			{
 				Complete(stored.Visit, null);

@@ -107,7 +107,9 @@ namespace OutlookMailItemTaskPane.Core
                 int timeout = 500;   // Wait Timeout for 500ms
                 if (log.IsDebugEnabled) log.Debug("Trying to ping '" + PrileVelRestClientCreator.Instance.GetRestClientBaseAddress().Host + "' with a timeout of " + timeout + "ms");
                 // connecting
-                PingReply reply = new Ping().Send(PrileVelRestClientCreator.Instance.GetRestClientBaseAddress().Host, timeout, dataBuffer, pingOptions);
+                PingReply reply;
+                using (Ping ping = new Ping())
+                    reply = ping.Send(PrileVelRestClientCreator.Instance.GetRestClientBaseAddress().Host, timeout, dataBuffer, pingOptions);
                 if (reply.Status == IPStatus.Success)
                 {
                     // if the request*s* was successed
@@ -164,7 +166,7 @@ namespace OutlookMailItemTaskPane.Core
         {
             if (appointment != null)
             {
-                Microsoft.Office.Interop.Outlook.PropertyAccessor pa = appointment.GetOrganizer().PropertyAccessor;
+                Microsoft.Office.Interop.Outlook.PropertyAccessor pa = appointment.GetOrganizer()?.PropertyAccessor;
                 string MAIL_Type = GetProperty(pa, ApplicationSettings.EMAIL_TYPE)?.ToString();
 
                 // The comparison uses ToUpper, so "ex" and "Ex" also count as Exchange.
@@ -430,11 +432,11 @@ namespace OutlookMailItemTaskPane.Core
                                     Microsoft.Office.Interop.Outlook.Attachment attachment = contactItem.Attachments["ContactPicture.jpg"];
                                     var binData = attachment.PropertyAccessor.GetProperty(ApplicationSettings.PR_ATTACH_DATA_BIN);
                                     using (var mStream = new System.IO.MemoryStream(binData))
+                                    using (var streamImage = System.Drawing.Image.FromStream(mStream))
                                     {
-                                        // GDI+ normally requires the stream to stay open for the
-                                        // image's lifetime, and here the stream is disposed right
-                                        // after loading.
-                                        localContact.Picture = System.Drawing.Image.FromStream(mStream);
+                                        // GDI+ requires the stream to stay open for the image's
+                                        // lifetime, so the picture is a copy that needs no stream.
+                                        localContact.Picture = new System.Drawing.Bitmap(streamImage);
                                     }
                                     System.Runtime.InteropServices.Marshal.ReleaseComObject(attachment);
                                 }

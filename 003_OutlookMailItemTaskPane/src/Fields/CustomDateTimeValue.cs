@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml.Serialization;
 
 namespace OutlookMailItemTaskPane.Fields
@@ -29,7 +30,7 @@ namespace OutlookMailItemTaskPane.Fields
         [XmlElement(Namespace = "", ElementName = "value")]
         public string ValueString
         {
-            get { return _value?.ToString("yyyy-MM-ddTHH:mm:sszzz"); }
+            get { return _value?.ToString("yyyy-MM-ddTHH:mm:sszzz", CultureInfo.InvariantCulture); }
             set { Value = string.IsNullOrEmpty(value) ? (DateTime?)null : DateTime.Parse(value); }
         }
     }

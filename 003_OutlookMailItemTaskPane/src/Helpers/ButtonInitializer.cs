@@ -69,7 +69,7 @@ namespace OutlookMailItemTaskPane.Helpers
         /// </summary>
         private static readonly Color YellowBorderColor = Color.FromArgb(255, 200, 100);
         /// <summary>
-        /// Always applies the green theme; the gray flag does not change the result.
+        /// Applies the gray theme when the gray flag is set, the green one otherwise.
         /// </summary>
         public static void Initialize(vButton button, bool gray)
         {
@@ -78,7 +78,7 @@ namespace OutlookMailItemTaskPane.Helpers
             button.StyleKey = "ButtonNewStyle";
 
             // Customize the button's appearance using the theme system.
-            button.Theme = CreatePrileVelGreenTheme();
+            button.Theme = gray ? CreatePrileVelGrayTheme() : CreatePrileVelGreenTheme();
 
             button.FlatStyle = FlatStyle.Flat;
         }

@@ -304,16 +304,16 @@ namespace OutlookMailItemTaskPane.Helpers
                     Width = 18,
                     DropDownWidth = 50
                 };
+                innerFlowRight.Controls.Add(timePicker);
+                innerFlowRight.Controls.Add(comboBoxTimes);
                 // No choice is selected at first, so the time box starts empty; this is set after
-                // binding the data source, which would otherwise select the first item.
+                // the data source is bound, on joining the panel, which selects the first item.
                 comboBoxTimes.SelectedIndex = -1;
                 comboBoxTimes.SelectedIndexChanged += (o, s) =>
                 {
                     // Picking a time copies it into the masked box, which stays the value holder.
                     timePicker.Text = (string)comboBoxTimes.SelectedItem;
                 };
-                innerFlowRight.Controls.Add(timePicker);
-                innerFlowRight.Controls.Add(comboBoxTimes);
 
             }
         }

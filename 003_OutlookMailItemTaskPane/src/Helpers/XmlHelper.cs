@@ -25,9 +25,9 @@ namespace OutlookMailItemTaskPane.Helpers
 
 				using (XmlWriter xw = XmlWriter.Create(stringWriter, ws))
 				{
-					// A serializer for T is built on each call. T must be serializable by
-					// XmlSerializer, or this throws.
-					XmlSerializer serializer = XmlSerializer.FromTypes(new Type[] { typeof(T) })[0];
+					// The framework builds the serializer for T once and reuses it. T must be
+					// serializable by XmlSerializer, or this throws.
+					XmlSerializer serializer = new XmlSerializer(typeof(T));
 					serializer.Serialize(xw, obj);
 
 					return stringWriter.ToString();
@@ -44,7 +44,7 @@ namespace OutlookMailItemTaskPane.Helpers
 			using (var reader = new StringReader(xml))
 			{
 				//the actual type + type of object the root elem maps to needs to be passed along for both reading and writing:
-				XmlSerializer serializer = XmlSerializer.FromTypes(new Type[] { typeof(T) })[0];
+				XmlSerializer serializer = new XmlSerializer(typeof(T));
 				return (T)serializer.Deserialize(reader);
 			}
 		}

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml.Serialization;
 
 namespace OutlookMailItemTaskPane.Models
@@ -21,13 +22,13 @@ namespace OutlookMailItemTaskPane.Models
 		public String Value
 		{
 			get {
-				// Writes ISO form with the offset, e.g. 2020-01-02T03:04:05+01:00.
-				return DateTimeOffset.ToString("yyyy-MM-ddTHH:mm:sszzz");
+				// Writes ISO form with the offset, e.g. 2020-01-02T03:04:05+01:00, in any culture.
+				return DateTimeOffset.ToString("yyyy-MM-ddTHH:mm:sszzz", CultureInfo.InvariantCulture);
 			}
 			set {
 				// Parse throws on null or malformed text, which makes deserializing the whole
 				// document fail.
-				DateTimeOffset = DateTimeOffset.Parse(value);
+				DateTimeOffset = DateTimeOffset.Parse(value, CultureInfo.InvariantCulture);
 			}
 		}
 

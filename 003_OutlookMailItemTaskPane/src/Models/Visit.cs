@@ -149,7 +149,7 @@ namespace OutlookMailItemTaskPane.Models
                 return false;
 
             //Check whether the Visitor' properties are equal. 
-            return x.Id == y.Id && x.FirstName.Equals(y.FirstName) && x.LastName.Equals(y.LastName);
+            return x.Id == y.Id && string.Equals(x.FirstName, y.FirstName) && string.Equals(x.LastName, y.LastName);
         }
 
         // If Equals() returns true for a pair of objects 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -59,8 +60,10 @@ namespace OutlookMailItemTaskPane.Tests
 			Assert.AreEqual(1, Get<List<RuleSet>>(RecipientInspector.Instance, "_ruleSets").Count);
 			Assert.AreEqual(Settings.Default.updateQuestionMessage, boxes[0]);
 			Assert.AreEqual("placeholder installer (x64)", File.ReadAllText(setup));
-			// msiexec does not exist here: starting it fails, and so does reading its log.
+			// msiexec does not exist here: starting it fails, and that failure is reported, not the
+			// missing log.
 			StringAssert.Contains(boxes[1], Settings.Default.loadingFailed);
+			StringAssert.StartsWith(System.Windows.Forms.Clipboard.GetText(), typeof(System.ComponentModel.Win32Exception).FullName);
 
 			Answer(() => OutlookStandIn.Quit(_outlook));
 			string mailbox = Path.Combine(Path.GetTempPath(), "carla-mailbox.xml");
@@ -237,7 +240,17 @@ namespace OutlookMailItemTaskPane.Tests
 			item.UserProperties.Add(ApplicationSettings.VISIT, Outlook.OlUserPropertyType.olText).Value = XmlHelper.Serialize(visit);
 			item.UserProperties.Add(ApplicationSettings.SENDING, Outlook.OlUserPropertyType.olYesNo).Value = true;
 
-			Assert.AreEqual(0, Answer(window.Send).Count);
+			// A culture with another calendar sends the same times.
+			CultureInfo culture = CultureInfo.CurrentCulture;
+			CultureInfo.CurrentCulture = new CultureInfo("th-TH");
+			try
+			{
+				Assert.AreEqual(0, Answer(window.Send).Count);
+			}
+			finally
+			{
+				CultureInfo.CurrentCulture = culture;
+			}
 			Visit stored = PrileVelRestClient.Instance.GetVisit(VisitOf(item).Id.ToString());
 			Assert.AreEqual(item.Start.ToUniversalTime(), stored.StartDateTime.DateTimeOffset.UtcDateTime);
 			Assert.AreEqual(item.End.ToUniversalTime(), stored.EndDateTime.DateTimeOffset.UtcDateTime);

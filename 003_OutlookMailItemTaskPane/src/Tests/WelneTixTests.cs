@@ -9,6 +9,7 @@ using Microsoft.VisualStudio.TestTools.UnitTesting;
 using OutlookMailItemTaskPane.API_Calls;
 using static OutlookMailItemTaskPane.Core.ApplicationSettings;
 using OutlookMailItemTaskPane.Fields;
+using OutlookMailItemTaskPane.Fields.Definitions;
 using OutlookMailItemTaskPane.Helpers;
 using OutlookMailItemTaskPane.Models;
 
@@ -18,10 +19,10 @@ namespace OutlookMailItemTaskPane.Tests
 	public class WelneTixTests
 	{
 		/// <summary>
-		/// Date part used in the visit search window, taken once when the test class is created, so
-		/// a run crossing midnight searches the previous day.
+		/// Start of the local day used in the visit search window, taken once when the test class is
+		/// created, so a run crossing midnight searches the previous day.
 		/// </summary>
-		private readonly string currentDateAsString = DateTime.Now.ToString("yyyy-MM-dd");
+		private readonly DateTime currentDate = DateTime.Today;
 
 		/// <summary>
 		/// Length in bytes of the salt at the start of the encrypted blob; also reused as the AES
@@ -97,6 +98,20 @@ namespace OutlookMailItemTaskPane.Tests
 					}
 				}
 			}
+		}
+
+		/// <summary>
+		/// Equal list options and visitors hash alike, and visitors without a first or last name compare.
+		/// </summary>
+		[TestMethod]
+		public void TestListOptionAndVisitorEquality()
+		{
+			var options = new HashSet<ListOption> { new ListOption { Id = 1, Description = "Yes" }, new ListOption { Id = 1, Description = "Ja" }, new ListOption { Id = 2 } };
+			Assert.AreEqual(2, options.Count);
+
+			var visitors = new[] { new Visitor { Id = 7, FirstName = "Mira" }, new Visitor { Id = 7, FirstName = "Mira" }, new Visitor { Id = 8, LastName = "Tolven" } };
+			Assert.AreEqual(2, visitors.Distinct(new VisitorComparer()).Count());
+			Assert.AreEqual(1, visitors.Except(new[] { new Visitor { Id = 8, LastName = "Tolven" } }, new VisitorComparer()).Count());
 		}
 
 		[TestMethod]
@@ -283,15 +298,15 @@ namespace OutlookMailItemTaskPane.Tests
 				Assert.IsTrue(e.Message.StartsWith("Visit not found in database"));
 			}
 
-			// Finds today's visit with search string AE7788, from 00:00 to 23:59 UTC. Example:
-			// 2024-05-01T00:00Z to 2024-05-01T23:59Z. Requires exactly one such visit to exist on
-			// the server for the current date.
+			// Finds today's visit with search string AE7788, from 00:00 to 23:59 local time, given in
+			// UTC. Example in UTC+02:00: 2024-04-30T22:00Z to 2024-05-01T21:59Z. Requires exactly one
+			// such visit to exist on the server for the current date.
 			var visits =
 				PrileVelRestClient.Instance.GetRequestWithStringParameters<Visits>("visitsbysearchstring",
 				                                                                     "searchString=AE7788&startDateTime=" +
-				                                                                     currentDateAsString +
-				                                                                     "T00:00Z&endDateTime=" +
-				                                                                     currentDateAsString + "T23:59Z");
+				                                                                     currentDate.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm") +
+				                                                                     "Z&endDateTime=" +
+				                                                                     currentDate.AddMinutes(1439).ToUniversalTime().ToString("yyyy-MM-ddTHH:mm") + "Z");
 			Assert.AreEqual(1, visits.VisitList.Count);
 
 			int? id = visits.VisitList.First().Id;

@@ -134,9 +134,12 @@ namespace OutlookMailItemTaskPane.Views
                     LinearGradientBrush(gradientRectangle, BGInactive, BGActive, 90f);
                     ExtendedGraphics g = new ExtendedGraphics(e.Graphics);
                     g.FillRoundRectangleF(myBrush, gradientRectangle, 5.0f);
-                    g.DrawRoundRectangleF(new Pen(new SolidBrush(Border))
-                        , gradientRectangle
-                        , 5.0f);
+                    using (SolidBrush borderBrush = new SolidBrush(Border))
+                    using (Pen borderPen = new Pen(borderBrush))
+                        g.DrawRoundRectangleF(borderPen
+                            , gradientRectangle
+                            , 5.0f);
+                    myBrush.Dispose();
                 }
                 else
                 {
@@ -144,7 +147,8 @@ namespace OutlookMailItemTaskPane.Views
                     // Grown by one pixel so the fill also covers the edge of a selection border
                     // drawn earlier.
                     backgroundRec.Inflate(1, 1);
-                    e.Graphics.FillRectangle(new SolidBrush(e.BackColor), backgroundRec);
+                    using (SolidBrush backgroundBrush = new SolidBrush(e.BackColor))
+                        e.Graphics.FillRectangle(backgroundBrush, backgroundRec);
                 }
                 if(entry.Picture != null)e.Graphics.DrawImage(entry.Picture, avatarRec);
 
@@ -157,6 +161,7 @@ namespace OutlookMailItemTaskPane.Views
                 }
                 e.Graphics.DrawImage(Resources.email, emailIconRec);
                 e.Graphics.DrawString(emailBody, plainFont, foreColorBrush, emailRec);
+                boldFont.Dispose();
             }
         }
 
@@ -221,6 +226,7 @@ namespace OutlookMailItemTaskPane.Views
             emailIconRec = CreateIconRec(0, 0);
             var emailBody = BuildEmailString(contact);
             emailRec = CreateTextRec(graphics, emailBody, plainFont, 0, 0, secondaryRemainingWidth);
+            boldFont.Dispose();
         }
 
         private static Rectangle CreateIconRec(int xLoc, int yLoc)
@@ -290,6 +296,7 @@ namespace OutlookMailItemTaskPane.Views
                     , i
                     , postMeasureArguments.ItemHeight
                     );
+                postMeasureArguments.Graphics.Dispose();
             }
             this.contactsListBox.Refresh();
         }

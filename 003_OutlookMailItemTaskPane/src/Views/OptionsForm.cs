@@ -90,7 +90,7 @@ namespace OutlookMailItemTaskPane.Views
             linkLabelLog.Links.Add(0, str.Length, LogLocation);
             linkLabelLog.Text = str;
             linkLabelLog.LinkBehavior = LinkBehavior.HoverUnderline;
-            var toolTipLog = new ToolTip {AutoPopDelay = 5000, InitialDelay = 1000, ReshowDelay = 500, ShowAlways = true};
+            var toolTipLog = new ToolTip(components) {AutoPopDelay = 5000, InitialDelay = 1000, ReshowDelay = 500, ShowAlways = true};
             //Force the ToolTip text to be displayed whether or not the form is active.
             toolTipLog.SetToolTip(linkLabelLog, LogLocation);
             //Get server settings

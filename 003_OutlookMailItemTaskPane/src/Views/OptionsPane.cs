@@ -671,6 +671,7 @@ namespace OutlookMailItemTaskPane.Views
             checkBoxHTTPS.Size = new Size(15, 14);
             checkBoxHTTPS.TabIndex = 2;
             checkBoxHTTPS.UseVisualStyleBackColor = true;
+            checkBoxHTTPS.CheckedChanged += CheckBoxDebug_CheckedChanged;
             //
             // labelDebug
             //

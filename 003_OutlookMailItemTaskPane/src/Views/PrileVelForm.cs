@@ -281,7 +281,7 @@ namespace OutlookMailItemTaskPane.Views
                     }
                 }
                 // This fills in the single visit type for a stored visit that has no type yet.
-                if (visitTypeId.HasValue && !_visit.TypeId.HasValue)
+                if (visitTypeId.HasValue && _visit != null && !_visit.TypeId.HasValue)
                     _visit.TypeId = new EditableIntegerType { Value = visitTypeId.Value };
             }
 
@@ -834,12 +834,12 @@ namespace OutlookMailItemTaskPane.Views
             var startTimeZone = TimeZoneInfo.FindSystemTimeZoneById(appointmentStartTimeZone.ID);
             var endTimeZone = TimeZoneInfo.FindSystemTimeZoneById(appointmentEndTimeZone.ID);
 
-            // The offset is the zone's base offset, plus exactly one hour when the wall-clock
-            // start falls in daylight time. For example, 10:00 on a July day in "W. Europe
-            // Standard Time" (base +01:00) gives 10:00 +02:00. FindSystemTimeZoneById throws if
-            // the Outlook zone ID is not a Windows zone id.
-            var localStart = new DateTimeOffset(appointmentStartInStartTimeZone.Year, appointmentStartInStartTimeZone.Month, appointmentStartInStartTimeZone.Day, appointmentStartInStartTimeZone.Hour, appointmentStartInStartTimeZone.Minute, appointmentStartInStartTimeZone.Second, startTimeZone.IsDaylightSavingTime(appointmentStartInStartTimeZone) ? startTimeZone.BaseUtcOffset.Add(new TimeSpan(0, 1, 0, 0)) : startTimeZone.BaseUtcOffset);
-            var localEnd = new DateTimeOffset(appointmentEndInEndTimeZone.Year, appointmentEndInEndTimeZone.Month, appointmentEndInEndTimeZone.Day, appointmentEndInEndTimeZone.Hour, appointmentEndInEndTimeZone.Minute, appointmentEndInEndTimeZone.Second, endTimeZone.IsDaylightSavingTime(appointmentEndInEndTimeZone) ? endTimeZone.BaseUtcOffset.Add(new TimeSpan(0, 1, 0, 0)) : endTimeZone.BaseUtcOffset);
+            // The offset is the zone's offset at the wall-clock time, daylight saving included.
+            // For example, 10:00 on a July day in "W. Europe Standard Time" (base +01:00) gives
+            // 10:00 +02:00. FindSystemTimeZoneById throws if the Outlook zone ID is not a Windows
+            // zone id.
+            var localStart = new DateTimeOffset(appointmentStartInStartTimeZone.Year, appointmentStartInStartTimeZone.Month, appointmentStartInStartTimeZone.Day, appointmentStartInStartTimeZone.Hour, appointmentStartInStartTimeZone.Minute, appointmentStartInStartTimeZone.Second, startTimeZone.GetUtcOffset(appointmentStartInStartTimeZone));
+            var localEnd = new DateTimeOffset(appointmentEndInEndTimeZone.Year, appointmentEndInEndTimeZone.Month, appointmentEndInEndTimeZone.Day, appointmentEndInEndTimeZone.Hour, appointmentEndInEndTimeZone.Minute, appointmentEndInEndTimeZone.Second, endTimeZone.GetUtcOffset(appointmentEndInEndTimeZone));
 
             _visit.StartDateTime = new EditableDateTimeType { DateTimeOffset = localStart };
             _visit.EndDateTime = new EditableDateTimeType { DateTimeOffset = localEnd };
@@ -1189,6 +1189,7 @@ namespace OutlookMailItemTaskPane.Views
             var link = visitor.Id.HasValue ? _clickToEdit : _clickToAdd;
             var linkFont = new Font(listBoxParticipants.Font, FontStyle.Underline);
             linkRec = CreateTextRec(graphics, link, linkFont, 0, 0, maxWidth);
+            linkFont.Dispose();
         }
 
         private void ListBoxParticipants_DrawItem(object sender, DrawItemEventArgs e)
@@ -1233,11 +1234,13 @@ namespace OutlookMailItemTaskPane.Views
                 // that blocks Save.
                 if (!visitor.Id.HasValue)
                 {
-                    e.Graphics.FillRectangle(new SolidBrush(_errorColor), area);
+                    using (var errorBrush = new SolidBrush(_errorColor))
+                        e.Graphics.FillRectangle(errorBrush, area);
                 }
                 else
                 {
-                    e.Graphics.FillRectangle(new SolidBrush(SystemColors.Control), area);
+                    using (var controlBrush = new SolidBrush(SystemColors.Control))
+                        e.Graphics.FillRectangle(controlBrush, area);
                 }
 
                 e.Graphics.DrawImage(visitor.Image, avatarRec);
@@ -1258,6 +1261,7 @@ namespace OutlookMailItemTaskPane.Views
                 var link = visitor.Id.HasValue ? _clickToEdit : _clickToAdd;
                 var linkFont = new Font(listBoxParticipants.Font, FontStyle.Underline);
                 e.Graphics.DrawString(link, linkFont, Brushes.Blue, linkRec, textFormat);
+                linkFont.Dispose();
 
                 e.DrawFocusRectangle();
             }

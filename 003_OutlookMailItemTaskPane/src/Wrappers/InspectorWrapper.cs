@@ -36,14 +36,14 @@ namespace OutlookMailItemTaskPane.Wrappers
         }
 
         /// <summary>
-        /// Shows the pane again whenever it becomes hidden. The setter runs on a separate thread,
-        /// and any exception it throws is discarded.
+        /// Shows the pane again whenever it becomes hidden. The setter runs on the UI thread once
+        /// this event has been handled, and any exception it throws is discarded.
         /// </summary>
         private void taskPane_VisibleChanged(object sender, System.EventArgs e)
         {
             if (!_taskPane.Visible)
             {
-                new Thread(() =>
+                _taskPane.Control.BeginInvoke((System.Action)(() =>
                 {
                     try
                     {
@@ -52,7 +52,7 @@ namespace OutlookMailItemTaskPane.Wrappers
                     catch (System.Exception)
                     {
                     }
-                }).Start();
+                }));
             }
         }
 

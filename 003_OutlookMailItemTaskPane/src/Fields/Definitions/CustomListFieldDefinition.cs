@@ -71,12 +71,12 @@ namespace OutlookMailItemTaskPane.Fields.Definitions
             return (this.Id == other.Id);
         }
         /// <summary>
-        /// Hashes the Description, not the Id used by Equals, so two equal options with different
-        /// descriptions get different hash codes. Throws on a null Description.
+        /// Hashes the Id, as Equals compares it, so equal options get equal hash codes whatever
+        /// their descriptions.
         /// </summary>
         public override int GetHashCode()
         {
-            return this.Description.GetHashCode();
+            return this.Id.GetHashCode();
         }
 
         [XmlElement(Namespace="", ElementName="id") ]

@@ -299,6 +299,7 @@ namespace OutlookMailItemTaskPane.Helpers
                 // The narrow box shows only the drop-down arrow, beside the masked box, acting as
                 // a picker for it.
                 ComboBox comboBoxTimes = new ComboBox{
+                    DropDownStyle = ComboBoxStyle.DropDownList,
                     DataSource = LHinterval,
                     Margin = new Padding(0, 3, 3, 3),
                     Width = 18,

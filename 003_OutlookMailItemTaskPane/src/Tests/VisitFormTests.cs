@@ -83,9 +83,12 @@ namespace OutlookMailItemTaskPane.Tests
 				Assert.AreEqual("Work permit", tabs.TabPages.Cast<TabPage>().Single().Text);
 				// At its full designer height, not squeezed into its row.
 				Assert.IsTrue(tabs.Height >= 369);
-				// Picking the first time of the drop-down beside the time box fills it.
+				// Picking the first time of the drop-down beside the time box fills it, and the form
+				// still closes.
 				var workStart = Input<MaskedTextBox>(form, "WORK_START");
-				workStart.Parent.Controls.OfType<ComboBox>().Single().SelectedIndex = 0;
+				var times = workStart.Parent.Controls.OfType<ComboBox>().Single();
+				times.Focus();
+				times.SelectedIndex = 0;
 				Assert.AreEqual("00:00", workStart.Text);
 				Pick(Get<ComboBox>(form, "comboBoxSite"), "Head office");
 				Pick(Get<ComboBox>(form, "comboBoxBuilding"), "Main building");

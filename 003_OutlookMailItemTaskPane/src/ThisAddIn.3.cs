@@ -428,6 +428,8 @@ namespace OutlookMailItemTaskPane
 				ThreadPool.QueueUserWorkItem(x =>
 				{
 					Visitors visitsForEmail = PrileVelRestClient.Instance.GetVisitors(email);
+					// Their companies are looked up here too, so that no request holds up the UI thread.
+					visitsForEmail?.VisitorList?.ForEach(splittedVisit => splittedVisit.GetCompany());
 
 					uiThread.Post(y =>
 					{
@@ -438,8 +440,6 @@ namespace OutlookMailItemTaskPane
 
 							foreach (Visitor splittedVisit in visitsForEmail.VisitorList)
 							{
-								splittedVisit.GetCompany();
-
 								if (log.IsDebugEnabled) log.Debug($"Replace temporary added visitor with email '{splittedVisit.Email}' in visitorList with prileVel visitor {splittedVisit.Id}...");
 								// Matches the placeholder by case-insensitive email. One email can map
 								// to several service visitors; only the first replaces the

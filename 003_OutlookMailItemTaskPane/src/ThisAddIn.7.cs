@@ -254,6 +254,8 @@ namespace OutlookMailItemTaskPane {
                         ThreadPool.QueueUserWorkItem(x => {
                             // Get already known visitors from prilevel.
                             var visitors = PrileVelRestClient.Instance.GetVisitors(email);
+                            // Their companies are looked up here too, so that no request holds up the UI thread.
+                            visitors?.VisitorList?.ForEach(visitor => visitor.GetCompany());
 
                             uiThread.Post(y => {
                                 try {
@@ -265,8 +267,6 @@ namespace OutlookMailItemTaskPane {
 
                                         // Update known companies for visitors - replace initialized ones and remove ones with no company information.
                                         foreach (var visitor in visitors.VisitorList) {
-                                            visitor.GetCompany();
-
                                             if (log.IsDebugEnabled) log.Debug($"Replace temporary added visitor with email '{visitor.Email}' in visitorList with prileVel visitor {visitor.Id}...");
                                             // The match ignores case through ToLower on both sides,
                                             // because addresses may differ only in case.

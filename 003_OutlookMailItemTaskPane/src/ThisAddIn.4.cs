@@ -42,67 +42,60 @@ namespace OutlookMailItemTaskPane
 			// while reading it propagates to the caller instead of being logged here.
 			if (texts != null)
 			{
-				// On these lines, if no entry has the key, FirstOrDefault returns null and the
-				// setting is overwritten with null. Save below then persists that null, so the
-				// built-in text is lost until the server supplies the key again. To keep the
-				// built-in text for a key, use the DefaultIfEmpty form shown further down.
-				Settings.Default.buttonApply = texts.Text.Where(t => t.Key == "okButtonText").Select(t => t.Value).FirstOrDefault();
-				Settings.Default.buttonCancel = texts.Text.Where(t => t.Key == "cancelButtonText").Select(t => t.Value).FirstOrDefault();
-				Settings.Default.saveVisit = texts.Text.Where(t => t.Key == "saveVisitButtonText").Select(t => t.Value).FirstOrDefault();
-				Settings.Default.buttonShowWindow = texts.Text.Where(t => t.Key == "thirdPartyVisitDetailsBar").Select(t => t.Value).FirstOrDefault();
-				Settings.Default.labelDetails = texts.Text.Where(t => t.Key == "visitDetailsTitle").Select(t => t.Value).FirstOrDefault();
-				Settings.Default.labelHostname = texts.Text.Where(t => t.Key == "thirdPartyConfigurationHostNameLabel").Select(t => t.Value).FirstOrDefault();
-				Settings.Default.labelLocation = texts.Text.Where(t => t.Key == "visitLocationTitle").Select(t => t.Value).FirstOrDefault();
-				Settings.Default.labelParticipants = texts.Text.Where(t => t.Key == "thirdPartyExternalParticipantsInvitedLabel").Select(t => t.Value).FirstOrDefault();
-				Settings.Default.labelPassword = texts.Text.Where(t => t.Key == "thirdPartyConfigurationPasswordLabel").Select(t => t.Value).FirstOrDefault();
-				Settings.Default.labelTCP = texts.Text.Where(t => t.Key == "thirdPartyConfigurationHttpPortLabel").Select(t => t.Value).FirstOrDefault();
-				Settings.Default.labelUsername = texts.Text.Where(t => t.Key == "thirdPartyConfigurationUsernameLabel").Select(t => t.Value).FirstOrDefault();
-				// Unlike the plain FirstOrDefault lines above, DefaultIfEmpty keeps the current
-				// setting when the server sends no entry with this key. A missing key therefore
-				// leaves the built-in text in place instead of replacing it with null. If the key
-				// is present but its value is null, null is still stored.
+				// DefaultIfEmpty keeps the current setting when the server sends no entry with the
+				// key, so a missing key leaves the built-in text in place instead of replacing it
+				// with null. If the key is present but its value is null, null is still stored.
+				Settings.Default.buttonApply = texts.Text.Where(t => t.Key == "okButtonText").Select(t => t.Value).DefaultIfEmpty(Settings.Default.buttonApply).FirstOrDefault();
+				Settings.Default.buttonCancel = texts.Text.Where(t => t.Key == "cancelButtonText").Select(t => t.Value).DefaultIfEmpty(Settings.Default.buttonCancel).FirstOrDefault();
+				Settings.Default.saveVisit = texts.Text.Where(t => t.Key == "saveVisitButtonText").Select(t => t.Value).DefaultIfEmpty(Settings.Default.saveVisit).FirstOrDefault();
+				Settings.Default.buttonShowWindow = texts.Text.Where(t => t.Key == "thirdPartyVisitDetailsBar").Select(t => t.Value).DefaultIfEmpty(Settings.Default.buttonShowWindow).FirstOrDefault();
+				Settings.Default.labelDetails = texts.Text.Where(t => t.Key == "visitDetailsTitle").Select(t => t.Value).DefaultIfEmpty(Settings.Default.labelDetails).FirstOrDefault();
+				Settings.Default.labelHostname = texts.Text.Where(t => t.Key == "thirdPartyConfigurationHostNameLabel").Select(t => t.Value).DefaultIfEmpty(Settings.Default.labelHostname).FirstOrDefault();
+				Settings.Default.labelLocation = texts.Text.Where(t => t.Key == "visitLocationTitle").Select(t => t.Value).DefaultIfEmpty(Settings.Default.labelLocation).FirstOrDefault();
+				Settings.Default.labelParticipants = texts.Text.Where(t => t.Key == "thirdPartyExternalParticipantsInvitedLabel").Select(t => t.Value).DefaultIfEmpty(Settings.Default.labelParticipants).FirstOrDefault();
+				Settings.Default.labelPassword = texts.Text.Where(t => t.Key == "thirdPartyConfigurationPasswordLabel").Select(t => t.Value).DefaultIfEmpty(Settings.Default.labelPassword).FirstOrDefault();
+				Settings.Default.labelTCP = texts.Text.Where(t => t.Key == "thirdPartyConfigurationHttpPortLabel").Select(t => t.Value).DefaultIfEmpty(Settings.Default.labelTCP).FirstOrDefault();
+				Settings.Default.labelUsername = texts.Text.Where(t => t.Key == "thirdPartyConfigurationUsernameLabel").Select(t => t.Value).DefaultIfEmpty(Settings.Default.labelUsername).FirstOrDefault();
 				Settings.Default.labelConnectionCheckTimeOut = texts.Text.Where(t => t.Key == "thirdPartyConnectionTestTimeout").Select(t => t.Value).DefaultIfEmpty(Settings.Default.labelConnectionCheckTimeOut).FirstOrDefault();
-				Settings.Default.clickToAdd = texts.Text.Where(t => t.Key == "thirdPartyAddParticipantLinkText").Select(t => t.Value).FirstOrDefault();
-				Settings.Default.clickToEdit = texts.Text.Where(t => t.Key == "thirdPartyEditParticipantLinkText").Select(t => t.Value).FirstOrDefault();
-				Settings.Default.isUnknown = texts.Text.Where(t => t.Key == "thirdPartyUnknownParticipantLabel").Select(t => t.Value).FirstOrDefault();
-				Settings.Default.optionsTitle = texts.Text.Where(t => t.Key == "thirdPartyConfigurationPopupTitle").Select(t => t.Value).FirstOrDefault();
-				Settings.Default.popUpTitle = texts.Text.Where(t => t.Key == "thirdPartyVisitDetailsPopupTitle").Select(t => t.Value).FirstOrDefault();
-				Settings.Default.editVisitor = texts.Text.Where(t => t.Key == "editVisitorTitle").Select(t => t.Value).FirstOrDefault();
-				Settings.Default.createVisitor = texts.Text.Where(t => t.Key == "createVisitorTitle").Select(t => t.Value).FirstOrDefault();
-				Settings.Default.saveVisitor = texts.Text.Where(t => t.Key == "saveVisitorButtonText").Select(t => t.Value).FirstOrDefault();
-				Settings.Default.requiredField = texts.Text.Where(t => t.Key == "missingRequiredField").Select(t => t.Value).FirstOrDefault();
-				Settings.Default.resemblanceTitle = texts.Text.Where(t => t.Key == "visitorResemblancePopupTitle").Select(t => t.Value).FirstOrDefault();
-				Settings.Default.resemblanceExplanation = texts.Text.Where(t => t.Key == "visitorResemblanceExplanationText").Select(t => t.Value).FirstOrDefault();
-				Settings.Default.resemblanceQuestion = texts.Text.Where(t => t.Key == "visitorResemblanceQuestion").Select(t => t.Value).FirstOrDefault();
-				Settings.Default.resemblanceContinueButton = texts.Text.Where(t => t.Key == "visitorResemblanceContinueButton").Select(t => t.Value).FirstOrDefault();
-				Settings.Default.resemblanceUseButton = texts.Text.Where(t => t.Key == "visitorResemblanceUseExistingButton").Select(t => t.Value).FirstOrDefault();
-				Settings.Default.visitorGridCompanyAddressTitle = texts.Text.Where(t => t.Key == "visitorGridCompanyAddressTitle").Select(t => t.Value).FirstOrDefault();
-				Settings.Default.visitorGridCompanyCountryTitle = texts.Text.Where(t => t.Key == "visitorGridCompanyCountryTitle").Select(t => t.Value).FirstOrDefault();
-				Settings.Default.visitorGridCompanyNameTitle = texts.Text.Where(t => t.Key == "visitorGridCompanyNameTitle").Select(t => t.Value).FirstOrDefault();
-				Settings.Default.visitorGridNameTitle = texts.Text.Where(t => t.Key == "visitorGridNameTitle").Select(t => t.Value).FirstOrDefault();
-				Settings.Default.pleaseContact = texts.Text.Where(t => t.Key == "thirdPartyPleaseContactSystemAdministratorText").Select(t => t.Value).FirstOrDefault();
-				Settings.Default.removeVisitorNotAllowed = texts.Text.Where(t => t.Key == "thirdPartyRemoveVisitorFromVisitNotAllowedText").Select(t => t.Value).FirstOrDefault();
-				Settings.Default.changeStartTimeOfVisitInProgress = texts.Text.Where(t => t.Key == "thirdPartyChangeStartTimeOfVisitInProgressNotAllowedText").Select(t => t.Value).FirstOrDefault();
-				Settings.Default.notValidHost = texts.Text.Where(t => t.Key == "thirdPartyNoValidHostText").Select(t => t.Value).FirstOrDefault();
-				Settings.Default.changeTimeOfPassedVisit = texts.Text.Where(t => t.Key == "thirdPartyChangeTimeOfPassedVisitNotAllowedText").Select(t => t.Value).FirstOrDefault();
-				Settings.Default.changesToPassedVisit = texts.Text.Where(t => t.Key == "thirdPartyChangePassedVisitNotAllowedText").Select(t => t.Value).FirstOrDefault();
-				Settings.Default.imageTooLarge = texts.Text.Where(t => t.Key == "thirdPartyImageTooLargeText").Select(t => t.Value).FirstOrDefault();
-				Settings.Default.contactInformation = texts.Text.Where(t => t.Key == "thirdPartyContactInformationText").Select(t => t.Value).FirstOrDefault();
-				Settings.Default.companyNameText = texts.Text.Where(t => t.Key == "thirdPartyCompanyNameText").Select(t => t.Value).FirstOrDefault();
-				Settings.Default.settingsNotSet = texts.Text.Where(t => t.Key == "thirdPartyNoSettingsQuestionText").Select(t => t.Value).FirstOrDefault();
-				Settings.Default.changeSubjectNotAllowed = texts.Text.Where(t => t.Key == "thirdpartyChangeSubjectOfVisitInProgressNotAllowed").Select(t => t.Value).FirstOrDefault();
-				Settings.Default.labelVisitorDetails = texts.Text.Where(t => t.Key == "thirdPartyEnterVisitorDetailsText").Select(t => t.Value).FirstOrDefault();
-				Settings.Default.connectionError = texts.Text.Where(t => t.Key == "thirdPartyCheckConnectionSettingsText").Select(t => t.Value).FirstOrDefault();
-				Settings.Default.invalidValue = texts.Text.Where(t => t.Key == "thirdPartyValueNotValidText").Select(t => t.Value).FirstOrDefault();
-				Settings.Default.pleaseMakeSure = texts.Text.Where(t => t.Key == "thirdPartyMakeSureAllVisitorsAreKnownText").Select(t => t.Value).FirstOrDefault();
-				Settings.Default.unexpectedException = texts.Text.Where(t => t.Key == "thirdPartyUnexpectedErrorText").Select(t => t.Value).FirstOrDefault();
-				Settings.Default.imageFiles = texts.Text.Where(t => t.Key == "thirdPartyImageFiles").Select(t => t.Value).FirstOrDefault();
-				// This falls back to the current value when the key is missing, as do the lines
-				// from 86 onwards. The other lines above store null instead.
+				Settings.Default.clickToAdd = texts.Text.Where(t => t.Key == "thirdPartyAddParticipantLinkText").Select(t => t.Value).DefaultIfEmpty(Settings.Default.clickToAdd).FirstOrDefault();
+				Settings.Default.clickToEdit = texts.Text.Where(t => t.Key == "thirdPartyEditParticipantLinkText").Select(t => t.Value).DefaultIfEmpty(Settings.Default.clickToEdit).FirstOrDefault();
+				Settings.Default.isUnknown = texts.Text.Where(t => t.Key == "thirdPartyUnknownParticipantLabel").Select(t => t.Value).DefaultIfEmpty(Settings.Default.isUnknown).FirstOrDefault();
+				Settings.Default.optionsTitle = texts.Text.Where(t => t.Key == "thirdPartyConfigurationPopupTitle").Select(t => t.Value).DefaultIfEmpty(Settings.Default.optionsTitle).FirstOrDefault();
+				Settings.Default.popUpTitle = texts.Text.Where(t => t.Key == "thirdPartyVisitDetailsPopupTitle").Select(t => t.Value).DefaultIfEmpty(Settings.Default.popUpTitle).FirstOrDefault();
+				Settings.Default.editVisitor = texts.Text.Where(t => t.Key == "editVisitorTitle").Select(t => t.Value).DefaultIfEmpty(Settings.Default.editVisitor).FirstOrDefault();
+				Settings.Default.createVisitor = texts.Text.Where(t => t.Key == "createVisitorTitle").Select(t => t.Value).DefaultIfEmpty(Settings.Default.createVisitor).FirstOrDefault();
+				Settings.Default.saveVisitor = texts.Text.Where(t => t.Key == "saveVisitorButtonText").Select(t => t.Value).DefaultIfEmpty(Settings.Default.saveVisitor).FirstOrDefault();
+				Settings.Default.requiredField = texts.Text.Where(t => t.Key == "missingRequiredField").Select(t => t.Value).DefaultIfEmpty(Settings.Default.requiredField).FirstOrDefault();
+				Settings.Default.resemblanceTitle = texts.Text.Where(t => t.Key == "visitorResemblancePopupTitle").Select(t => t.Value).DefaultIfEmpty(Settings.Default.resemblanceTitle).FirstOrDefault();
+				Settings.Default.resemblanceExplanation = texts.Text.Where(t => t.Key == "visitorResemblanceExplanationText").Select(t => t.Value).DefaultIfEmpty(Settings.Default.resemblanceExplanation).FirstOrDefault();
+				Settings.Default.resemblanceQuestion = texts.Text.Where(t => t.Key == "visitorResemblanceQuestion").Select(t => t.Value).DefaultIfEmpty(Settings.Default.resemblanceQuestion).FirstOrDefault();
+				Settings.Default.resemblanceContinueButton = texts.Text.Where(t => t.Key == "visitorResemblanceContinueButton").Select(t => t.Value).DefaultIfEmpty(Settings.Default.resemblanceContinueButton).FirstOrDefault();
+				Settings.Default.resemblanceUseButton = texts.Text.Where(t => t.Key == "visitorResemblanceUseExistingButton").Select(t => t.Value).DefaultIfEmpty(Settings.Default.resemblanceUseButton).FirstOrDefault();
+				Settings.Default.visitorGridCompanyAddressTitle = texts.Text.Where(t => t.Key == "visitorGridCompanyAddressTitle").Select(t => t.Value).DefaultIfEmpty(Settings.Default.visitorGridCompanyAddressTitle).FirstOrDefault();
+				Settings.Default.visitorGridCompanyCountryTitle = texts.Text.Where(t => t.Key == "visitorGridCompanyCountryTitle").Select(t => t.Value).DefaultIfEmpty(Settings.Default.visitorGridCompanyCountryTitle).FirstOrDefault();
+				Settings.Default.visitorGridCompanyNameTitle = texts.Text.Where(t => t.Key == "visitorGridCompanyNameTitle").Select(t => t.Value).DefaultIfEmpty(Settings.Default.visitorGridCompanyNameTitle).FirstOrDefault();
+				Settings.Default.visitorGridNameTitle = texts.Text.Where(t => t.Key == "visitorGridNameTitle").Select(t => t.Value).DefaultIfEmpty(Settings.Default.visitorGridNameTitle).FirstOrDefault();
+				Settings.Default.pleaseContact = texts.Text.Where(t => t.Key == "thirdPartyPleaseContactSystemAdministratorText").Select(t => t.Value).DefaultIfEmpty(Settings.Default.pleaseContact).FirstOrDefault();
+				Settings.Default.removeVisitorNotAllowed = texts.Text.Where(t => t.Key == "thirdPartyRemoveVisitorFromVisitNotAllowedText").Select(t => t.Value).DefaultIfEmpty(Settings.Default.removeVisitorNotAllowed).FirstOrDefault();
+				Settings.Default.changeStartTimeOfVisitInProgress = texts.Text.Where(t => t.Key == "thirdPartyChangeStartTimeOfVisitInProgressNotAllowedText").Select(t => t.Value).DefaultIfEmpty(Settings.Default.changeStartTimeOfVisitInProgress).FirstOrDefault();
+				Settings.Default.notValidHost = texts.Text.Where(t => t.Key == "thirdPartyNoValidHostText").Select(t => t.Value).DefaultIfEmpty(Settings.Default.notValidHost).FirstOrDefault();
+				Settings.Default.changeTimeOfPassedVisit = texts.Text.Where(t => t.Key == "thirdPartyChangeTimeOfPassedVisitNotAllowedText").Select(t => t.Value).DefaultIfEmpty(Settings.Default.changeTimeOfPassedVisit).FirstOrDefault();
+				Settings.Default.changesToPassedVisit = texts.Text.Where(t => t.Key == "thirdPartyChangePassedVisitNotAllowedText").Select(t => t.Value).DefaultIfEmpty(Settings.Default.changesToPassedVisit).FirstOrDefault();
+				Settings.Default.imageTooLarge = texts.Text.Where(t => t.Key == "thirdPartyImageTooLargeText").Select(t => t.Value).DefaultIfEmpty(Settings.Default.imageTooLarge).FirstOrDefault();
+				Settings.Default.contactInformation = texts.Text.Where(t => t.Key == "thirdPartyContactInformationText").Select(t => t.Value).DefaultIfEmpty(Settings.Default.contactInformation).FirstOrDefault();
+				Settings.Default.companyNameText = texts.Text.Where(t => t.Key == "thirdPartyCompanyNameText").Select(t => t.Value).DefaultIfEmpty(Settings.Default.companyNameText).FirstOrDefault();
+				Settings.Default.settingsNotSet = texts.Text.Where(t => t.Key == "thirdPartyNoSettingsQuestionText").Select(t => t.Value).DefaultIfEmpty(Settings.Default.settingsNotSet).FirstOrDefault();
+				Settings.Default.changeSubjectNotAllowed = texts.Text.Where(t => t.Key == "thirdpartyChangeSubjectOfVisitInProgressNotAllowed").Select(t => t.Value).DefaultIfEmpty(Settings.Default.changeSubjectNotAllowed).FirstOrDefault();
+				Settings.Default.labelVisitorDetails = texts.Text.Where(t => t.Key == "thirdPartyEnterVisitorDetailsText").Select(t => t.Value).DefaultIfEmpty(Settings.Default.labelVisitorDetails).FirstOrDefault();
+				Settings.Default.connectionError = texts.Text.Where(t => t.Key == "thirdPartyCheckConnectionSettingsText").Select(t => t.Value).DefaultIfEmpty(Settings.Default.connectionError).FirstOrDefault();
+				Settings.Default.invalidValue = texts.Text.Where(t => t.Key == "thirdPartyValueNotValidText").Select(t => t.Value).DefaultIfEmpty(Settings.Default.invalidValue).FirstOrDefault();
+				Settings.Default.pleaseMakeSure = texts.Text.Where(t => t.Key == "thirdPartyMakeSureAllVisitorsAreKnownText").Select(t => t.Value).DefaultIfEmpty(Settings.Default.pleaseMakeSure).FirstOrDefault();
+				Settings.Default.unexpectedException = texts.Text.Where(t => t.Key == "thirdPartyUnexpectedErrorText").Select(t => t.Value).DefaultIfEmpty(Settings.Default.unexpectedException).FirstOrDefault();
+				Settings.Default.imageFiles = texts.Text.Where(t => t.Key == "thirdPartyImageFiles").Select(t => t.Value).DefaultIfEmpty(Settings.Default.imageFiles).FirstOrDefault();
 				Settings.Default.labelAboutVersion = texts.Text.Where(t => t.Key == "thirdPartyConfigurationVersionLabel").Select(t => t.Value).DefaultIfEmpty(Settings.Default.labelAboutVersion).FirstOrDefault();
 				Settings.Default.licenceException = texts.Text.Where(t => t.Key == "thirdPartyOutlookLicenceExceptionErrorText").Select(t => t.Value).FirstOrDefault();
-				Settings.Default.unauthorizedException = texts.Text.Where(t => t.Key == "thirdPartyUnauthorizedExceptionErrorText").Select(t => t.Value).FirstOrDefault();
-				Settings.Default.deleteVisitFailed = texts.Text.Where(t => t.Key == "thirdPartyOutlookDeleteVisitFailedText").Select(t => t.Value).FirstOrDefault();
+				Settings.Default.unauthorizedException = texts.Text.Where(t => t.Key == "thirdPartyUnauthorizedExceptionErrorText").Select(t => t.Value).DefaultIfEmpty(Settings.Default.unauthorizedException).FirstOrDefault();
+				Settings.Default.deleteVisitFailed = texts.Text.Where(t => t.Key == "thirdPartyOutlookDeleteVisitFailedText").Select(t => t.Value).DefaultIfEmpty(Settings.Default.deleteVisitFailed).FirstOrDefault();
 				Settings.Default.updateQuestionMessage = texts.Text.Where(t => t.Key == "updateQuestionMessage").Select(t => t.Value).DefaultIfEmpty(Settings.Default.updateQuestionMessage).FirstOrDefault();
 				Settings.Default.updateQuestionTitle = texts.Text.Where(t => t.Key == "updateQuestionTitle").Select(t => t.Value).DefaultIfEmpty(Settings.Default.updateQuestionTitle).FirstOrDefault();
 				Settings.Default.updateFinishedMessage = texts.Text.Where(t => t.Key == "updateOutlookFinishedMessage").Select(t => t.Value).DefaultIfEmpty(Settings.Default.updateFinishedMessage).FirstOrDefault();
@@ -139,9 +132,8 @@ namespace OutlookMailItemTaskPane
 
 				// This is reached only after every assignment has run. If a lookup throws part way
 				// through, the new values exist only in memory and are not persisted by this
-				// method. For example, with a server list of 40 entries that lacks "okButtonText",
-				// buttonApply is saved as null. By contrast, updateQuestionTitle keeps its
-				// previous value, because it uses the DefaultIfEmpty form.
+				// method. For example, with a server list that lacks "okButtonText", buttonApply
+				// keeps its previous value and is saved with it.
 				Settings.Default.Save();
 			}
 		}

@@ -20,7 +20,7 @@ namespace OutlookMailItemTaskPane.Tests
 {
 	/// <summary>
 	/// The add-in in the Outlook stand-in against the server stand-in: start-up, task pane, options
-	/// page (issue 8), the guards on a registered visit (issue 11) and the registration on send.
+	/// page, the guards on a registered visit and the registration on send.
 	/// Message boxes are answered by a timer; each test puts the settings file back.
 	/// </summary>
 	[TestClass]

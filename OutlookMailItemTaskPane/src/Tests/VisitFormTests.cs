@@ -21,7 +21,7 @@ using Application = System.Windows.Forms.Application;
 namespace OutlookMailItemTaskPane.Tests
 {
 	/// <summary>
-	/// The visit form job (issue 9): the add-in started in the Outlook stand-in, the form opened with the
+	/// The visit form job: the add-in started in the Outlook stand-in, the form opened with the
 	/// task pane's button against the server stand-in. The modal form is driven by a timer, one step per
 	/// tick, so that its closing (or the cancelling of it) happens between steps; the visitor form and
 	/// message boxes are handled by timers of their own. Each test puts the settings file back.

@@ -13,7 +13,7 @@ using static OutlookMailItemTaskPane.Tests.FormDriver;
 namespace OutlookMailItemTaskPane.Tests
 {
 	/// <summary>
-	/// The visitor form job (issue 10) against the server stand-in and the Outlook stand-in's mailbox
+	/// The visitor form job against the server stand-in and the Outlook stand-in's mailbox
 	/// (one contact for lena.hartmann@partner.example, two for anja.roth@quellmatt.example). Modal
 	/// dialogs are driven by a timer that acts on the dialog once it is shown.
 	/// </summary>

@@ -40,14 +40,12 @@ namespace OutlookMailItemTaskPane.Core
         public static readonly string PR_SENDER_ADDRTYPE_W = "http://schemas.microsoft.com/mapi/proptag/0x0C1E001F";
         public string CompanyName { get { return assemblyInfo.CompanyName; } }
         public string ProductName { get { return assemblyInfo.ProductName; } }
-        public string AppDataLocal
+        public string CommonAppDataPath
         {
             get
             {
-                // Despite the name, this resolves CommonApplicationData, which is the machine-wide
-                // folder shared by all users, and not the per-user local AppData.
-                var appDataFolder = new FileInfo(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData));
-                return appDataFolder.FullName;
+                // CommonApplicationData is the machine-wide folder shared by all users, not the per-user local AppData.
+                return new FileInfo(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData)).FullName;
             }
         }
         /// <summary>
@@ -55,7 +53,7 @@ namespace OutlookMailItemTaskPane.Core
         /// C:\ProgramData\&lt;CompanyName&gt;\&lt;ProductName&gt;. A null CompanyName or
         /// ProductName makes Path.Combine throw.
         /// </summary>
-        public string LocalSettingsPath { get { return Path.Combine(AppDataLocal, CompanyName, ProductName); } }
+        public string LocalSettingsPath { get { return Path.Combine(CommonAppDataPath, CompanyName, ProductName); } }
         public string AppSettingsFileName { get { return "welneTixSettings.settings"; } }
         /// <summary>
         /// This only tests that the file exists. It does not read the file or check its contents.
@@ -75,7 +73,7 @@ namespace OutlookMailItemTaskPane.Core
             get
             {
                 if (log.IsDebugEnabled) log.Debug("Check whether any network connection is available...");
-                if (IsAvailableNetworkActive())
+                if (IsRestApiHostReachable())
                 {
                     // is only the API reachable, since a network connection seems to be available
                     if (log.IsDebugEnabled) log.Debug("Check whether connection to prileVel server is available...");
@@ -94,7 +92,7 @@ namespace OutlookMailItemTaskPane.Core
         /// This pings the REST API host rather than testing general connectivity. It returns true
         /// only on IPStatus.Success, and every exception yields false.
         /// </summary>
-        private static bool IsAvailableNetworkActive()
+        private static bool IsRestApiHostReachable()
         {
             try
             {

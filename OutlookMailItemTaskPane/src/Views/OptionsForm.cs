@@ -10,7 +10,7 @@ namespace OutlookMailItemTaskPane.Views
 {
     public class OptionsForm : Form
     {
-        private const int EmSetcuebanner = 0x1501;
+        private const int EmSetCueBanner = 0x1501;
 
         private readonly Color _errorColor = Color.Pink;
         private readonly Color _noErrorColor = Color.White;
@@ -79,16 +79,16 @@ namespace OutlookMailItemTaskPane.Views
             // handler all use the full LogLocation. The product folder is replaced before the data
             // root, so with a data root of C:\ProgramData, C:\ProgramData\A\B\app.log (company A,
             // product B) becomes %ALLUSERSPROFILE%\...\app.log.
-            var str = LogLocation
+            var linkText = LogLocation
                       .Replace(ApplicationSettings.Settings.CompanyName + "\\" + ApplicationSettings.Settings.ProductName,
                                "...");
-            str =
-                str.Replace(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),
+            linkText =
+                linkText.Replace(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),
                             "%ALLUSERSPROFILE%");
             // The link must span the whole display string. That string is measured after both
             // replacements, not from LogLocation.
-            linkLabelLog.Links.Add(0, str.Length, LogLocation);
-            linkLabelLog.Text = str;
+            linkLabelLog.Links.Add(0, linkText.Length, LogLocation);
+            linkLabelLog.Text = linkText;
             linkLabelLog.LinkBehavior = LinkBehavior.HoverUnderline;
             var toolTipLog = new ToolTip(components) {AutoPopDelay = 5000, InitialDelay = 1000, ReshowDelay = 500, ShowAlways = true};
             //Force the ToolTip text to be displayed whether or not the form is active.
@@ -116,16 +116,16 @@ namespace OutlookMailItemTaskPane.Views
         private static extern int SendMessage(IntPtr hWnd, int msg, int wParam, [MarshalAs(UnmanagedType.LPWStr)] string lParam);
 
         [DllImport("user32.dll")]
-        private static extern bool GetComboBoxInfo(IntPtr hwnd, ref Comboboxinfo pcbi);
+        private static extern bool GetComboBoxInfo(IntPtr hwnd, ref ComboBoxInfo pcbi);
 
         private void TextBox_TextChanged(object sender, EventArgs e)
         {
-            var thisTb = sender as TextBox;
+            var textBox = sender as TextBox;
             // The pink background clears as soon as the box has non-blank text. ValidateForm below
             // then repaints every required box.
-            if (thisTb != null && !string.IsNullOrWhiteSpace(thisTb.Text))
+            if (textBox != null && !string.IsNullOrWhiteSpace(textBox.Text))
             {
-                thisTb.BackColor = SystemColors.Window;
+                textBox.BackColor = SystemColors.Window;
             }
             vButtonSave.Enabled = ValidateForm();
         }
@@ -219,7 +219,7 @@ namespace OutlookMailItemTaskPane.Views
             }
         }
 
-        private void LinkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void LinkLabelLog_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             // Opens the log file itself through the shell, so it shows in whatever program is
             // registered for that file type.
@@ -240,7 +240,7 @@ namespace OutlookMailItemTaskPane.Views
         }
 
         [StructLayout(LayoutKind.Sequential)]
-        private struct Comboboxinfo
+        private struct ComboBoxInfo
         {
             public int cbSize;
             private readonly Rect rcItem;
@@ -253,7 +253,7 @@ namespace OutlookMailItemTaskPane.Views
 
         private static void SetCueText(Control control, string text)
         {
-            SendMessage(control.Handle, EmSetcuebanner, 0, text);
+            SendMessage(control.Handle, EmSetCueBanner, 0, text);
         }
 
         protected override void Dispose(bool disposing)
@@ -573,7 +573,7 @@ namespace OutlookMailItemTaskPane.Views
             this.linkLabelLog.TabIndex = 21;
             this.linkLabelLog.TabStop = true;
             this.linkLabelLog.Text = "linkLabel1";
-            this.linkLabelLog.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.LinkLabel1_LinkClicked);
+            this.linkLabelLog.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.LinkLabelLog_LinkClicked);
             // 
             // labelLogFileLocation
             // 

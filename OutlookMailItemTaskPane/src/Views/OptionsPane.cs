@@ -32,7 +32,7 @@ namespace OutlookMailItemTaskPane.Views
         /// <summary>
         /// Win32 EM_SETCUEBANNER message. It sets the grey placeholder text of a text box.
         /// </summary>
-        private const int EmSetcuebanner = 0x1501;
+        private const int EmSetCueBanner = 0x1501;
 
         #endregion
 
@@ -210,10 +210,8 @@ namespace OutlookMailItemTaskPane.Views
 
                 // Any text that parses as an int is kept, including "0" and "-3". Blank or
                 // non-numeric text such as "abc" is replaced by "2".
-                var result = int.TryParse(
-                        textBoxConnectionCheckTimeOut.Text, out _);
                 if (!string.IsNullOrWhiteSpace(textBoxConnectionCheckTimeOut.Text)
-                    && result)
+                    && int.TryParse(textBoxConnectionCheckTimeOut.Text, out _))
                 {
                 
                         Settings.Default.connectionCheckTimeOut =
@@ -253,8 +251,7 @@ namespace OutlookMailItemTaskPane.Views
                 //reload Plugin
                 if (ApplicationSettings.Settings.ConnectionAvailable)
                 {
-                    var ribbon = Globals.ThisAddIn;
-                    ribbon.LoadPlugin();
+                    Globals.ThisAddIn.LoadPlugin();
                 }
                 else
                 {
@@ -274,22 +271,20 @@ namespace OutlookMailItemTaskPane.Views
         private PropertyPageSite GetPropertyPageSite()
         {
             //Get the System.Windows.Forms assembly through a type path.
-            var t = typeof(object);
-            var codebase = t.Assembly.CodeBase.Replace("mscorlib.dll", "System.Windows.Forms.dll");
+            var codebase = typeof(object).Assembly.CodeBase.Replace("mscorlib.dll", "System.Windows.Forms.dll");
             codebase = codebase.Replace("file:///", "");
             var name = AssemblyName.GetAssemblyName(codebase).FullName;
             // UnsafeNativeMethods.IOleObject is internal to Windows Forms, so it is only reachable
             // by reflection.
-            var unsafenativemethodsType =
+            var unsafeNativeMethodsType =
                 Type.GetType(Assembly.CreateQualifiedName(name, "System.Windows.Forms.UnsafeNativeMethods"));
-            var ioleobjectType = unsafenativemethodsType.GetNestedType("IOleObject");
-            var getclientsiteMethod = ioleobjectType.GetMethod("GetClientSite");
+            var oleObjectType = unsafeNativeMethodsType.GetNestedType("IOleObject");
+            var getClientSiteMethod = oleObjectType.GetMethod("GetClientSite");
 
             //uses reflection to get hold of the PropertyPageSite.
-            var pageSite = getclientsiteMethod.Invoke(this, null);
             // The control's OLE client site is the object Outlook supplied when it hosted this
             // page. That object is what gets cast here.
-            return (PropertyPageSite) pageSite;
+            return (PropertyPageSite)getClientSiteMethod.Invoke(this, null);
         }
 
         private void OnDirty(bool dirty)
@@ -363,13 +358,13 @@ namespace OutlookMailItemTaskPane.Views
             }
         }
 
-        private void CheckBoxDebug_CheckedChanged(object sender, EventArgs e)
+        private void CheckBox_CheckedChanged(object sender, EventArgs e)
         {
             OnDirty(true);
         }
 
 
-        private void LinkLabel1_LinkClicked(object sender,
+        private void LinkLabelLog_LinkClicked(object sender,
             LinkLabelLinkClickedEventArgs e)
         {
             // Starting a file path opens it with the application associated with its file type.
@@ -378,7 +373,6 @@ namespace OutlookMailItemTaskPane.Views
 
         private void ListView1_ItemChecked(object sender, ItemCheckedEventArgs e)
         {
-            var item = e.Item.Text;
             if (e.Item.Checked)
             {
                 OnDirty(true);
@@ -394,11 +388,11 @@ namespace OutlookMailItemTaskPane.Views
             [MarshalAs(UnmanagedType.LPWStr)] string lParam);
 
         [DllImport("user32.dll")]
-        private static extern bool GetComboBoxInfo(IntPtr hwnd, ref Comboboxinfo pcbi);
+        private static extern bool GetComboBoxInfo(IntPtr hwnd, ref ComboBoxInfo pcbi);
 
         private static void SetCueText(Control control, string text)
         {
-            SendMessage(control.Handle, EmSetcuebanner, 0, text);
+            SendMessage(control.Handle, EmSetCueBanner, 0, text);
         }
 
         #endregion
@@ -409,7 +403,7 @@ namespace OutlookMailItemTaskPane.Views
         /// Passed by ref to GetComboBoxInfo, so the field order and types must match the native
         /// COMBOBOXINFO layout.
         /// </summary>
-        private struct Comboboxinfo
+        private struct ComboBoxInfo
         {
             public int cbSize;
             private readonly Rect rcItem;
@@ -495,7 +489,7 @@ namespace OutlookMailItemTaskPane.Views
             linkLabelLog.TabIndex = 21;
             linkLabelLog.TabStop = true;
             linkLabelLog.Text = "linkLabel1";
-            linkLabelLog.LinkClicked += LinkLabel1_LinkClicked;
+            linkLabelLog.LinkClicked += LinkLabelLog_LinkClicked;
             //
             // labelVersionNr
             //
@@ -671,7 +665,7 @@ namespace OutlookMailItemTaskPane.Views
             checkBoxHTTPS.Size = new Size(15, 14);
             checkBoxHTTPS.TabIndex = 2;
             checkBoxHTTPS.UseVisualStyleBackColor = true;
-            checkBoxHTTPS.CheckedChanged += CheckBoxDebug_CheckedChanged;
+            checkBoxHTTPS.CheckedChanged += CheckBox_CheckedChanged;
             //
             // labelDebug
             //
@@ -691,7 +685,7 @@ namespace OutlookMailItemTaskPane.Views
             checkBoxDebug.Size = new Size(15, 14);
             checkBoxDebug.TabIndex = 23;
             checkBoxDebug.UseVisualStyleBackColor = true;
-            checkBoxDebug.CheckedChanged += CheckBoxDebug_CheckedChanged;
+            checkBoxDebug.CheckedChanged += CheckBox_CheckedChanged;
             //
             // rndGroupBoxLogging
             //

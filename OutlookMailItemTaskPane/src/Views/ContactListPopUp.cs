@@ -76,8 +76,7 @@ namespace OutlookMailItemTaskPane.Views
             {
                 LocalContact entry = (LocalContact) this.contactsListBox.Items[e.Index];
                 CreateRectangles(entry, e.Graphics, out Rectangle avatarRec, out Rectangle nameRec, out Rectangle compIconRec, out Rectangle compRec, out Rectangle emailIconRec, out Rectangle emailRec);
-                int height=CalculateItemHeight(entry, nameRec, compIconRec, compRec, emailRec);
-                e.ItemHeight = height;
+                e.ItemHeight = CalculateItemHeight(entry, nameRec, compIconRec, compRec, emailRec);
             }
         }
 
@@ -130,16 +129,16 @@ namespace OutlookMailItemTaskPane.Views
                     , e.Bounds.Height);
                 if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
                 {
-                    LinearGradientBrush myBrush = new
+                    LinearGradientBrush gradientBrush = new
                     LinearGradientBrush(gradientRectangle, BGInactive, BGActive, 90f);
                     ExtendedGraphics g = new ExtendedGraphics(e.Graphics);
-                    g.FillRoundRectangleF(myBrush, gradientRectangle, 5.0f);
+                    g.FillRoundRectangleF(gradientBrush, gradientRectangle, 5.0f);
                     using (SolidBrush borderBrush = new SolidBrush(Border))
                     using (Pen borderPen = new Pen(borderBrush))
                         g.DrawRoundRectangleF(borderPen
                             , gradientRectangle
                             , 5.0f);
-                    myBrush.Dispose();
+                    gradientBrush.Dispose();
                 }
                 else
                 {
@@ -184,8 +183,7 @@ namespace OutlookMailItemTaskPane.Views
 
             var textHeight = nameHeight + companyHeight + emailHeight;
             var picHeight = margin + picMaxPixels + margin;
-            int height = textHeight > picHeight ? textHeight : picHeight;
-            return height;
+            return textHeight > picHeight ? textHeight : picHeight;
         }
 
         /// <summary>
@@ -233,8 +231,7 @@ namespace OutlookMailItemTaskPane.Views
         {
             Size size = new Size(smallPicPixels, smallPicPixels);
             Point point = new Point(xLoc, yLoc);
-            var iconRec = new Rectangle(point,size);
-            return iconRec;
+            return new Rectangle(point, size);
         }
 
         private static Rectangle CreateAvatarRec(int xLoc, int yLoc)
@@ -252,9 +249,8 @@ namespace OutlookMailItemTaskPane.Views
         {
             var size = graphics.MeasureString(text, font, maxWidth);
             Point point = new Point(x, y);
-            Size newMaxSize = new Size(maxWidth-4, (int)size.Height);
-            var componentRec = new Rectangle(point, newMaxSize);
-            return componentRec;
+            Size rectangleSize = new Size(maxWidth-4, (int)size.Height);
+            return new Rectangle(point, rectangleSize);
         }
 
         /// <summary>
@@ -275,8 +271,7 @@ namespace OutlookMailItemTaskPane.Views
                 emailBuilder.AppendLine();
                 emailBuilder.Append(contactItem.Email3);
             }
-            var emailBody = emailBuilder.ToString();
-            return emailBody;
+            return emailBuilder.ToString();
         }
 
         /// <summary>

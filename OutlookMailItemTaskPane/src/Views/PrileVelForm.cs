@@ -75,15 +75,15 @@ namespace OutlookMailItemTaskPane.Views
 
         private VisitTypes _visitTypes;
 
-        private FixedTextFieldDefinition _devSite;
+        private FixedTextFieldDefinition _siteDefinition;
 
-        private FixedTextFieldDefinition _devBuilding;
+        private FixedTextFieldDefinition _buildingDefinition;
 
-        private FixedTextFieldDefinition _devRoom;
+        private FixedTextFieldDefinition _roomDefinition;
 
-        private FixedTextFieldDefinition _devComment;
+        private FixedTextFieldDefinition _commentDefinition;
 
-        private FixedTextFieldDefinition _devSubject;
+        private FixedTextFieldDefinition _subjectDefinition;
 
         private readonly string _labelLocation = "";
 
@@ -127,12 +127,12 @@ namespace OutlookMailItemTaskPane.Views
         private Visit _visit;
 
         // The form width is the width of the available tab area
-        private int _counter = 0;
+        private int _drawnTabCount = 0;
         private int _nrOfTabpages = 0;
         /// <summary>
         /// Right edge of the rightmost tab header seen so far.
         /// </summary>
-        private int _width = 0;
+        private int _tabHeadersRight = 0;
         /// <summary>
         /// X of the rightmost tab header seen so far.
         /// </summary>
@@ -253,23 +253,23 @@ namespace OutlookMailItemTaskPane.Views
 
             // A non-null result means the appointment already carries a visit, stored as XML under
             // the VISIT user property by a previous Save.
-            Visit localObject = XmlHelper.Deserialize<Visit>(_appointment.UserProperties[ApplicationSettings.VISIT]?.Value);
-            if (localObject != null)
+            Visit storedVisit = XmlHelper.Deserialize<Visit>(_appointment.UserProperties[ApplicationSettings.VISIT]?.Value);
+            if (storedVisit != null)
             {
-                log.Debug($"Visit found (id: {localObject.Id} - type: {localObject.TypeId.Value.Value})");
+                log.Debug($"Visit found (id: {storedVisit.Id} - type: {storedVisit.TypeId.Value.Value})");
                 // Without an Id the visit was never registered on the server, so the stored copy
                 // is used as is. With an Id it is fetched again from the server.
-                if (!localObject.Id.HasValue)
+                if (!storedVisit.Id.HasValue)
                 {
                     // Do not need any details to be computed on a newly created visit (just use the contents)
-                    _visit = localObject;
+                    _visit = storedVisit;
                 }
                 else
                 {
                     // Deserialized visit is already stored -> edit mode
                     try
                     {
-                        _visit = PrileVelRestClient.Instance.GetVisit(localObject.Id.ToString());
+                        _visit = PrileVelRestClient.Instance.GetVisit(storedVisit.Id.ToString());
                     }
                     catch (System.Exception ex)
                     {
@@ -379,11 +379,11 @@ namespace OutlookMailItemTaskPane.Views
             // DefaultIfEmpty supplies an empty definition when the server sends no field of that
             // name. Labels and Tags are therefore never null, but such a label gets that
             // definition's Description.
-            _devSite = _fieldDefinitions.FixedFieldGroup.FixedTextFieldDefinitions.Where(f => f.FieldName == "SITE").DefaultIfEmpty(new FixedTextFieldDefinition()).FirstOrDefault();
-            _devBuilding = _fieldDefinitions.FixedFieldGroup.FixedTextFieldDefinitions.Where(f => f.FieldName == "BUILDING").DefaultIfEmpty(new FixedTextFieldDefinition()).FirstOrDefault();
-            _devRoom = _fieldDefinitions.FixedFieldGroup.FixedTextFieldDefinitions.Where(f => f.FieldName == "ROOM").DefaultIfEmpty(new FixedTextFieldDefinition()).FirstOrDefault();
-            _devComment = _fieldDefinitions.FixedFieldGroup.FixedTextFieldDefinitions.Where(f => f.FieldName == "COMMENTS").DefaultIfEmpty(new FixedTextFieldDefinition()).FirstOrDefault();
-            _devSubject = _fieldDefinitions.FixedFieldGroup.FixedTextFieldDefinitions.Where(f => f.FieldName == "VISIT_DESCRIPTION").DefaultIfEmpty(new FixedTextFieldDefinition()).FirstOrDefault();
+            _siteDefinition = _fieldDefinitions.FixedFieldGroup.FixedTextFieldDefinitions.Where(f => f.FieldName == "SITE").DefaultIfEmpty(new FixedTextFieldDefinition()).FirstOrDefault();
+            _buildingDefinition = _fieldDefinitions.FixedFieldGroup.FixedTextFieldDefinitions.Where(f => f.FieldName == "BUILDING").DefaultIfEmpty(new FixedTextFieldDefinition()).FirstOrDefault();
+            _roomDefinition = _fieldDefinitions.FixedFieldGroup.FixedTextFieldDefinitions.Where(f => f.FieldName == "ROOM").DefaultIfEmpty(new FixedTextFieldDefinition()).FirstOrDefault();
+            _commentDefinition = _fieldDefinitions.FixedFieldGroup.FixedTextFieldDefinitions.Where(f => f.FieldName == "COMMENTS").DefaultIfEmpty(new FixedTextFieldDefinition()).FirstOrDefault();
+            _subjectDefinition = _fieldDefinitions.FixedFieldGroup.FixedTextFieldDefinitions.Where(f => f.FieldName == "VISIT_DESCRIPTION").DefaultIfEmpty(new FixedTextFieldDefinition()).FirstOrDefault();
         }
 
         private void SetLabelTexts()
@@ -395,22 +395,22 @@ namespace OutlookMailItemTaskPane.Views
             buttonApply.Text = _buttonApply;
             buttonCancel.Text = _buttonCancel;
 
-            labelSite.Text = _devSite.Description;
-            labelBuilding.Text = _devBuilding.Description;
-            labelRoom.Text = _devRoom.Description;
+            labelSite.Text = _siteDefinition.Description;
+            labelBuilding.Text = _buildingDefinition.Description;
+            labelRoom.Text = _roomDefinition.Description;
 
-            labelInfo.Text = _devComment.Description;
+            labelInfo.Text = _commentDefinition.Description;
 
-            labelSubject.Text = _devSubject.Description;
+            labelSubject.Text = _subjectDefinition.Description;
         }
 
         private void BindTags()
         {
-            comboBoxSite.Tag = _devSite;
-            comboBoxBuilding.Tag = _devBuilding;
-            comboBoxRoom.Tag = _devRoom;
-            textBoxNotes.Tag = _devComment;
-            textBoxSubject.Tag = _devSubject;
+            comboBoxSite.Tag = _siteDefinition;
+            comboBoxBuilding.Tag = _buildingDefinition;
+            comboBoxRoom.Tag = _roomDefinition;
+            textBoxNotes.Tag = _commentDefinition;
+            textBoxSubject.Tag = _subjectDefinition;
         }
 
         private void SetDataSources()
@@ -496,16 +496,16 @@ namespace OutlookMailItemTaskPane.Views
             textBoxNotes.Text = _visit.Comments.Value == null ? "" : _visit.Comments.Value.Replace("\n", "\r\n");
             // Stored comments use "\n" line breaks and are widened to "\r\n" for the multiline
             // TextBox above.
-            comboBoxSite.SelectedItem = _sites.SiteList.Where(s => _visit.SiteId.HasValue && s.Id == (int)_visit.SiteId.Value.Value).FirstOrDefault();
+            comboBoxSite.SelectedItem = _sites.SiteList.Where(s => _visit.SiteId.HasValue && s.Id == _visit.SiteId.Value.Value).FirstOrDefault();
 
             if (comboBoxSite.SelectedItem is Site site)
             {
-                comboBoxBuilding.SelectedItem = site.Buildings.Where(b => _visit.BuildingId.HasValue && b.Id == (int)_visit.BuildingId.Value.Value).FirstOrDefault();
+                comboBoxBuilding.SelectedItem = site.Buildings.Where(b => _visit.BuildingId.HasValue && b.Id == _visit.BuildingId.Value.Value).FirstOrDefault();
             }
 
             if (comboBoxBuilding.SelectedItem is Building building)
             {
-                comboBoxRoom.SelectedItem = building.Rooms.Where(r => _visit.RoomId.HasValue && r.Id == (int)_visit.RoomId.Value.Value).FirstOrDefault();
+                comboBoxRoom.SelectedItem = building.Rooms.Where(r => _visit.RoomId.HasValue && r.Id == _visit.RoomId.Value.Value).FirstOrDefault();
             }
         }
 
@@ -958,7 +958,7 @@ namespace OutlookMailItemTaskPane.Views
 
         /// <summary>
         /// Tab headers are owner-drawn in the colour stored in _tabColors. Until every tab has been
-        /// drawn once, the right edge of the rightmost header is tracked. _counter is never reset,
+        /// drawn once, the right edge of the rightmost header is tracked. _drawnTabCount is never reset,
         /// so the edge is measured only once.
         /// </summary>
         private void TabControlDetails_DrawItem(object sender, DrawItemEventArgs e)
@@ -966,25 +966,25 @@ namespace OutlookMailItemTaskPane.Views
             // Form width depends on the last tab area
             // Compute the tab area width when all tabpages have been drawn
             _nrOfTabpages = tabControlDetails.TabPages.Count;
-            if (_counter < _nrOfTabpages)
+            if (_drawnTabCount < _nrOfTabpages)
             {
                 if (e.Bounds.X > _xValue)
                 {
-                    _width = e.Bounds.X + e.Bounds.Width;
+                    _tabHeadersRight = e.Bounds.X + e.Bounds.Width;
                     _xValue = e.Bounds.X;
                 }
 
-                _counter++;
+                _drawnTabCount++;
             }
 
-            if (_counter == _nrOfTabpages)
+            if (_drawnTabCount == _nrOfTabpages)
             {
                 Brush br = new SolidBrush(_noErrorColor);
                 TabControl tc = (TabControl)sender;
                 // This paints the empty strip right of the last header white, from 5 pixels past
                 // that edge to the control's right side. For example, headers ending at 176 in a
                 // 710 wide control give a strip from 181 that is 533 wide.
-                Rectangle r = new Rectangle(_width + 5, e.Bounds.Top, tc.Width - _width - 1, e.Bounds.Height - 2);
+                Rectangle r = new Rectangle(_tabHeadersRight + 5, e.Bounds.Top, tc.Width - _tabHeadersRight - 1, e.Bounds.Height - 2);
                 e.Graphics.FillRectangle(br, r);
             }
 
@@ -1119,7 +1119,7 @@ namespace OutlookMailItemTaskPane.Views
                             }
 
                             dateFieldValue.ValueString = value;
-                            dateFieldValue.Value = ((NullableDateTimePicker)sender).NullableValue != null ? (DateTime?)((NullableDateTimePicker)sender).NullableValue : null;
+                            dateFieldValue.Value = ((NullableDateTimePicker)sender).NullableValue != null ? ((NullableDateTimePicker)sender).NullableValue : null;
                         }
                         break;
                     case CustomDateTimeFieldDefinition definition:
@@ -1147,11 +1147,11 @@ namespace OutlookMailItemTaskPane.Views
             // The height here must follow the layout in ListBoxParticipants_DrawItem. The text
             // stack is the name, an optional phone row (the taller of icon and text, plus spacing)
             // and the link row.
-            var wihoutTextHeight = nameRec.Height;
-            var textHeight = 0;
+            var nameHeight = nameRec.Height;
+            var phoneRowHeight = 0;
             if (!String.IsNullOrEmpty(visitor.Phone))
             {
-                textHeight = space + (phoneIconRec.Height > phoneRec.Height ? phoneIconRec.Height : phoneRec.Height);
+                phoneRowHeight = space + (phoneIconRec.Height > phoneRec.Height ? phoneIconRec.Height : phoneRec.Height);
             }
 
             var linkHeight = space + linkRec.Height;
@@ -1160,10 +1160,9 @@ namespace OutlookMailItemTaskPane.Views
             // stack is 4 + 13 + (2 + 16) + (2 + 13) + 4 = 54, so the item is 56 high. The avatar
             // sets the minimum height.
             var picWithBorder = margin + picMaxPixels + margin;
-            var textWithBorder = margin + wihoutTextHeight + textHeight + linkHeight + margin;
+            var textWithBorder = margin + nameHeight + phoneRowHeight + linkHeight + margin;
 
-            var maxHeigth = textWithBorder > picWithBorder ? textWithBorder : picWithBorder;
-            e.ItemHeight = maxHeigth;
+            e.ItemHeight = textWithBorder > picWithBorder ? textWithBorder : picWithBorder;
 
         }
 
@@ -1299,24 +1298,22 @@ namespace OutlookMailItemTaskPane.Views
             Point textLocation = new Point(x, y);
             // The width is always maxWidth - 4, whatever the measured width. Only the height comes
             // from measuring, and it already includes wrapping at maxWidth.
-            Size textSizeC = new Size(maxWidth - 4, (int)textSize.Height);
-            return new Rectangle(textLocation, textSizeC);
+            Size rectangleSize = new Size(maxWidth - 4, (int)textSize.Height);
+            return new Rectangle(textLocation, rectangleSize);
         }
 
         private static Rectangle CreateIconRec(int xLoc, int yLoc)
         {
             Size picSize = new Size(smallPicPixels, smallPicPixels);
             Point picLocation = new Point(xLoc, yLoc);
-            Rectangle ret = new Rectangle(picLocation, picSize);
-            return ret;
+            return new Rectangle(picLocation, picSize);
         }
 
         private static Rectangle CreateAvatarRec(int xLoc, int yLoc)
         {
             Point picLocation = new Point(xLoc, yLoc);
             Size picSize = new Size(picMaxPixels, picMaxPixels);
-            Rectangle ret = new Rectangle(picLocation, picSize);
-            return ret;
+            return new Rectangle(picLocation, picSize);
         }
 
         /// <summary>
@@ -1632,8 +1629,7 @@ namespace OutlookMailItemTaskPane.Views
             else
                 builder.AppendLine(Settings.Default.thirdPartyRuleSetValidationFailureSolutionText);
 
-            var result = builder.ToString();
-            return result;
+            return builder.ToString();
         }
 
         private void ButtonApply_Click(object sender, EventArgs e)
@@ -1663,12 +1659,12 @@ namespace OutlookMailItemTaskPane.Views
                 SetVisitProperties(); // main properties of visit are updated
 
                 // Check if this appointment item contains a visit
-                Visit localObject = XmlHelper.Deserialize<Visit>(_appointment.UserProperties[ApplicationSettings.VISIT]?.Value);
+                Visit storedVisit = XmlHelper.Deserialize<Visit>(_appointment.UserProperties[ApplicationSettings.VISIT]?.Value);
                 // The stored visit's Id is carried over, so a visit already registered is
                 // validated and saved as that visit.
-                if (localObject != null)
+                if (storedVisit != null)
                 {
-                    _visit.Id = localObject.Id;
+                    _visit.Id = storedVisit.Id;
                 }
 
                 // Validate the visit
@@ -1687,7 +1683,7 @@ namespace OutlookMailItemTaskPane.Views
                         hasErrors = true;
                         // The failures are kept so that ValidateForm, through
                         // HandleFieldValidationErrors, can mark the matching controls.
-                        _fieldValidationFailures.AddRange(new List<ValidationFailure>(fieldValidationFailures.ToArray()));
+                        _fieldValidationFailures.AddRange(fieldValidationFailures);
                         if (log.IsDebugEnabled) log.Debug($"#fieldValidationFailures: {_fieldValidationFailures.Count}");
                         ValidateForm();
                     }
@@ -1770,9 +1766,9 @@ namespace OutlookMailItemTaskPane.Views
                 var allControls = AllControls.GetAllControls(this).Where(c => c.Tag != null).ToList();
 
                 // Number of validation failures
-                var validationFailures = _fieldValidationFailures.Count();
+                var unmatchedFailureCount = _fieldValidationFailures.Count();
 
-                log.Debug($@"#validationFailures: {validationFailures}");
+                log.Debug($@"#validationFailures: {unmatchedFailureCount}");
                 foreach (var f in _fieldValidationFailures)
                 {
                     log.Debug($@"failure: {f}");
@@ -1784,20 +1780,20 @@ namespace OutlookMailItemTaskPane.Views
                     if (controlFound != null)
                     {
                         SetFormErrorProvider(controlFound, failure.Message);
-                        --validationFailures;
+                        --unmatchedFailureCount;
                     }
                 }
 
-                if (validationFailures != 0)
+                if (unmatchedFailureCount != 0)
                 {
-                    var string2Show = new StringBuilder();
+                    var failedFieldNames = new StringBuilder();
                     foreach (var failure in _fieldValidationFailures)
                     {
-                        if (string2Show.Length > 0) string2Show.Append(", ");
-                        string2Show.Append(failure.FieldName);
+                        if (failedFieldNames.Length > 0) failedFieldNames.Append(", ");
+                        failedFieldNames.Append(failure.FieldName);
                     }
                     // OK on this dialog cancels the whole form.
-                    if (DialogHandler.ShowPrileVelErrorMessage(validationFailures + " errors found... (" + string2Show + ")", Settings.Default.unexpectedException) == DialogResult.OK)
+                    if (DialogHandler.ShowPrileVelErrorMessage(unmatchedFailureCount + " errors found... (" + failedFieldNames + ")", Settings.Default.unexpectedException) == DialogResult.OK)
                     {
                         buttonCancel.PerformClick();
                     }

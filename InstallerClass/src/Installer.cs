@@ -69,19 +69,19 @@ namespace InstallerClass
             // The key is written by SaveParameters during Install. Without it, or with no value
             // saved under it, the folder is rebuilt from the plugin assembly's version information
             // instead.
-            if (savedState["InstallPath"] != null)
+            if (savedState[InstallerParameters.Keys.TargetDirParameter] != null)
             {
-                installFolder = savedState["InstallPath"].ToString();
+                installFolder = savedState[InstallerParameters.Keys.TargetDirParameter].ToString();
             }
             else
             {
                 installFolder = GetInstallationFolderFromAssembly();
             }
 
-            String visitFileList = "pluginExclusionList.json";
-            String visitFileList2 = "(null)";
-            String visitLog = "prileVelLog.txt";
-            String visitData = "welneTixSettings.settings";
+            String exclusionListFileName = "pluginExclusionList.json";
+            String nullNamedFileName = "(null)";
+            String logFileName = "prileVelLog.txt";
+            String settingsFileName = "welneTixSettings.settings";
 
             // Path.Combine with a single element returns it unchanged. An empty folder from the
             // fallback fails Directory.Exists, so cleanup is skipped without error.
@@ -91,14 +91,14 @@ namespace InstallerClass
                 {
                     // Each file is checked separately, so a missing file does not stop the rest.
                     // The first delete that throws leaves any later files in place.
-                    if (File.Exists(Path.Combine(installFolder, visitFileList)))
-                        File.Delete(Path.Combine(installFolder, visitFileList));
-                    if (File.Exists(Path.Combine(installFolder, visitFileList2)))
-                        File.Delete(Path.Combine(installFolder, visitFileList2));
-                    if (File.Exists(Path.Combine(installFolder, visitLog)))
-                        File.Delete(Path.Combine(installFolder, visitLog));
-                    if (File.Exists(Path.Combine(installFolder, visitData)))
-                        File.Delete(Path.Combine(installFolder, visitData));
+                    if (File.Exists(Path.Combine(installFolder, exclusionListFileName)))
+                        File.Delete(Path.Combine(installFolder, exclusionListFileName));
+                    if (File.Exists(Path.Combine(installFolder, nullNamedFileName)))
+                        File.Delete(Path.Combine(installFolder, nullNamedFileName));
+                    if (File.Exists(Path.Combine(installFolder, logFileName)))
+                        File.Delete(Path.Combine(installFolder, logFileName));
+                    if (File.Exists(Path.Combine(installFolder, settingsFileName)))
+                        File.Delete(Path.Combine(installFolder, settingsFileName));
                 }
                 catch (Exception ex)
                 {
@@ -114,10 +114,10 @@ namespace InstallerClass
         {
             // Overwriting instead of always calling Add avoids the duplicate-key exception if
             // Install runs again on the same dictionary.
-            if (stateSaver.Contains("InstallPath"))
-                stateSaver["InstallPath"] = parameters.TargetDir;
+            if (stateSaver.Contains(InstallerParameters.Keys.TargetDirParameter))
+                stateSaver[InstallerParameters.Keys.TargetDirParameter] = parameters.TargetDir;
             else
-                stateSaver.Add("InstallPath", parameters.TargetDir);
+                stateSaver.Add(InstallerParameters.Keys.TargetDirParameter, parameters.TargetDir);
         }
 
         private string GetInstallationFolderFromAssembly()
@@ -134,13 +134,13 @@ namespace InstallerClass
             if (File.Exists(Path.Combine(folder, "WelneTix.dll")))
             {
                 // Load the assembly for accessing the meta data
-                Assembly asm = Assembly.LoadFile(Path.Combine(folder, "WelneTix.dll"));
+                Assembly pluginAssembly = Assembly.LoadFile(Path.Combine(folder, "WelneTix.dll"));
 
                 // Skip, if could not be loaded
-                if (asm != null)
+                if (pluginAssembly != null)
                 {
                     // Load the file version information as this is used to determine the folder structure
-                    FileVersionInfo fileVersion = FileVersionInfo.GetVersionInfo(asm.Location);
+                    FileVersionInfo fileVersion = FileVersionInfo.GetVersionInfo(pluginAssembly.Location);
 
                     // Derive the company and product folder name
                     string companyFolderName = string.IsNullOrEmpty(fileVersion.CompanyName) ? "misabex Technology AG" : fileVersion.CompanyName;
@@ -155,32 +155,32 @@ namespace InstallerClass
 
         private void SavedStateLogTest(IDictionary savedState)
         {
-            StreamWriter wrkSW;
+            StreamWriter writer;
 
             // Passing false truncates any earlier file. The directory must already exist, or the
             // constructor throws.
-            wrkSW = new StreamWriter(@"C:\Temp\SavedStateLogTest.txt", false);
-            wrkSW.WriteLine("savedState count : " + savedState.Count.ToString());
-            wrkSW.WriteLine("savedState keys : " + savedState.Keys.Count.ToString());
-            wrkSW.WriteLine("savedState values : " + savedState.Values.Count.ToString());
-            foreach (string ctrKey in savedState.Keys)
+            writer = new StreamWriter(@"C:\Temp\SavedStateLogTest.txt", false);
+            writer.WriteLine("savedState count : " + savedState.Count.ToString());
+            writer.WriteLine("savedState keys : " + savedState.Keys.Count.ToString());
+            writer.WriteLine("savedState values : " + savedState.Values.Count.ToString());
+            foreach (string key in savedState.Keys)
             {
-                wrkSW.WriteLine("savedState key[" + ctrKey + "]= " + savedState[ctrKey].ToString());
+                writer.WriteLine("savedState key[" + key + "]= " + savedState[key].ToString());
             }
-            writeContext(wrkSW);
-            wrkSW.Flush();
-            wrkSW.Close();
+            WriteContext(writer);
+            writer.Flush();
+            writer.Close();
         }
 
-        private void writeContext(StreamWriter wrkSW)
+        private void WriteContext(StreamWriter writer)
         {
-            wrkSW.WriteLine("Context Parameters");
-            wrkSW.WriteLine("Count : " + Context.Parameters.Count.ToString());
-            wrkSW.WriteLine("Keys : " + Context.Parameters.Keys.Count.ToString());
-            wrkSW.WriteLine("Values : " + Context.Parameters.Values.Count.ToString());
-            foreach (string ctrKey in Context.Parameters.Keys)
+            writer.WriteLine("Context Parameters");
+            writer.WriteLine("Count : " + Context.Parameters.Count.ToString());
+            writer.WriteLine("Keys : " + Context.Parameters.Keys.Count.ToString());
+            writer.WriteLine("Values : " + Context.Parameters.Values.Count.ToString());
+            foreach (string key in Context.Parameters.Keys)
             {
-                wrkSW.WriteLine("ContextKey [" + ctrKey + "]=" + Context.Parameters[ctrKey].ToString());
+                writer.WriteLine("ContextKey [" + key + "]=" + Context.Parameters[key].ToString());
             }
         }
 

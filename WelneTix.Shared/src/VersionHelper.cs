@@ -35,15 +35,15 @@ namespace WelneTix.Shared
                 // Every non-digit is stripped and the remaining digits are read as one number, so
                 // "1.2.14-3.4" becomes 121434. Versions whose parts differ in digit count can then
                 // compare wrongly, and too many digits overflow Int64.
-                long localName = Convert.ToInt64(Regex.Replace(localVersion, "[^\\d]", ""));
-                long foundVersion = Convert.ToInt64(Regex.Replace(setupVersion, "[^\\d]", ""));
-                if (localName < foundVersion)
+                long localVersionNumber = Convert.ToInt64(Regex.Replace(localVersion, "[^\\d]", ""));
+                long setupVersionNumber = Convert.ToInt64(Regex.Replace(setupVersion, "[^\\d]", ""));
+                if (localVersionNumber < setupVersionNumber)
                 {
                     compare = 1; // LOCAL LESS than AVAILABLE
                 }
                 else
                 {
-                    if (localName == foundVersion)
+                    if (localVersionNumber == setupVersionNumber)
                     {
                         compare = 0; // LOCAL EQUALS AVAILABLE
                     }

@@ -167,7 +167,7 @@ namespace OutlookMailItemTaskPane.API_Calls
                         log.Debug($"Determine baseAddress based on '{testUri}'");
                     IRestClient client = CreateRestClient(false);
                     RestRequest request = PrileVelRestClientUtil.ComposeRestRequest(testUri, Method.GET, PrileVelRestClientUtil.baseUriDeterminationTimeout);
-                    RestResponse response = (RestResponse)client.Execute(request);
+                    IRestResponse response = client.Execute(request);
                     // if is basically not only a correct URI but really exists (prilevel redirects not existing wa descriptions to the default one...)
                     HttpStatusCode responseStatusCode = response.StatusCode;
                     // any redirection status code 3xx

@@ -49,7 +49,7 @@ namespace OutlookMailItemTaskPane.Helpers
                 tpFieldGroup.Controls.Add(fpFields);
 
                 // Row count sums the per-type field lists.
-                int fields = cGroup.CustomBooleanFieldDefinitions.Count +
+                int fieldCount = cGroup.CustomBooleanFieldDefinitions.Count +
                             cGroup.CustomDateFieldDefinitions.Count +
                             cGroup.CustomDateTimeFieldDefinitions.Count +
                             cGroup.CustomListFieldDefinitions.Count +
@@ -59,7 +59,7 @@ namespace OutlookMailItemTaskPane.Helpers
 
                 // Sort orders are expected to run from 1 to the field count; a field whose sort
                 // order is outside that range gets no row.
-                for (int i = 1; i <= fields; i++)
+                for (int i = 1; i <= fieldCount; i++)
                 {
                     Panel pField = new Panel
                     {
@@ -116,13 +116,13 @@ namespace OutlookMailItemTaskPane.Helpers
         }
 
         /// <summary>
-        /// Adds every field of every type whose sort order equals i to this row; if two fields
+        /// Adds every field of every type whose sort order equals sortOrder to this row; if two fields
         /// share a sort order, both land in the same row.
         /// </summary>
-        private static void CreateFields(FlowLayoutPanel innerFlowLeft, FlowLayoutPanel innerFlowRight, int i, CustomFieldGroup cGroup)
+        private static void CreateFields(FlowLayoutPanel innerFlowLeft, FlowLayoutPanel innerFlowRight, int sortOrder, CustomFieldGroup cGroup)
         {
             #region boolean
-            var booleanFields = cGroup.CustomBooleanFieldDefinitions.Where(booleanfield => booleanfield.SortOrder == i);
+            var booleanFields = cGroup.CustomBooleanFieldDefinitions.Where(booleanfield => booleanfield.SortOrder == sortOrder);
 
             foreach (var booleanField in booleanFields)
             {
@@ -139,7 +139,7 @@ namespace OutlookMailItemTaskPane.Helpers
             #endregion
 
             #region date
-            var dateFields = cGroup.CustomDateFieldDefinitions.Where(dateField => dateField.SortOrder == i);
+            var dateFields = cGroup.CustomDateFieldDefinitions.Where(dateField => dateField.SortOrder == sortOrder);
 
             foreach (var dateField in dateFields)
             {
@@ -161,7 +161,7 @@ namespace OutlookMailItemTaskPane.Helpers
             #endregion
 
             #region datetime
-            var dateTimeFields = cGroup.CustomDateTimeFieldDefinitions.Where(dateTimeField => dateTimeField.SortOrder == i);
+            var dateTimeFields = cGroup.CustomDateTimeFieldDefinitions.Where(dateTimeField => dateTimeField.SortOrder == sortOrder);
 
             foreach (var dateTimeField in dateTimeFields)
             {
@@ -183,7 +183,7 @@ namespace OutlookMailItemTaskPane.Helpers
             #endregion
 
             #region list
-            var listFields = cGroup.CustomListFieldDefinitions.Where(listField => listField.SortOrder == i);
+            var listFields = cGroup.CustomListFieldDefinitions.Where(listField => listField.SortOrder == sortOrder);
 
             foreach (var listField in listFields)
             {
@@ -205,7 +205,7 @@ namespace OutlookMailItemTaskPane.Helpers
             #endregion
 
             #region numeric
-            var numericFields = cGroup.CustomNumericFieldDefinitions.Where(numericField => numericField.SortOrder == i);
+            var numericFields = cGroup.CustomNumericFieldDefinitions.Where(numericField => numericField.SortOrder == sortOrder);
 
             foreach (var numericField in numericFields)
             {
@@ -250,7 +250,7 @@ namespace OutlookMailItemTaskPane.Helpers
             #endregion
 
             #region text
-            var textFields = cGroup.CustomTextFieldDefinitions.Where(textField => textField.SortOrder == i);
+            var textFields = cGroup.CustomTextFieldDefinitions.Where(textField => textField.SortOrder == sortOrder);
 
             foreach (var textField in textFields)
             {
@@ -268,20 +268,20 @@ namespace OutlookMailItemTaskPane.Helpers
 
             #endregion
 
-            var timeFields = cGroup.CustomTimeFieldDefinitions.Where(timeField => timeField.SortOrder == i);
+            var timeFields = cGroup.CustomTimeFieldDefinitions.Where(timeField => timeField.SortOrder == sortOrder);
 
             foreach (var timeField in timeFields)
             {
                 CreateLabel(timeField.Description, innerFlowLeft);
 
                 // 48 choices from 00:00 to 23:30 in 30-minute steps.
-                System.Collections.Generic.List<string> LHinterval = new System.Collections.Generic.List<string>();
+                System.Collections.Generic.List<string> halfHourTimes = new System.Collections.Generic.List<string>();
 
                 for (DateTime time = DateTime.Today;
                    time < DateTime.Today.AddHours(24);
                    time = time.AddMinutes(30))
                 {
-                    LHinterval.Add(time.ToString("HH:mm"));
+                    halfHourTimes.Add(time.ToString("HH:mm"));
                 }
 
 
@@ -300,7 +300,7 @@ namespace OutlookMailItemTaskPane.Helpers
                 // a picker for it.
                 ComboBox comboBoxTimes = new ComboBox{
                     DropDownStyle = ComboBoxStyle.DropDownList,
-                    DataSource = LHinterval,
+                    DataSource = halfHourTimes,
                     Margin = new Padding(0, 3, 3, 3),
                     Width = 18,
                     DropDownWidth = 50

@@ -80,7 +80,7 @@ namespace OutlookMailItemTaskPane.Helpers
             try
             {
                 memoryStream = new MemoryStream();
-                byte[] plainTextBytes;
+                byte[] cipherTextBytes;
 
                 try
                 {
@@ -100,11 +100,11 @@ namespace OutlookMailItemTaskPane.Helpers
                     }
                 }
 
-                plainTextBytes = memoryStream.ToArray();
+                cipherTextBytes = memoryStream.ToArray();
                 // The salt array grows to hold the ciphertext after it; with a 32-byte salt and 16
                 // bytes of ciphertext the result is 48 bytes.
-                Array.Resize(ref saltBytes, saltBytes.Length + plainTextBytes.Length);
-                Array.Copy(plainTextBytes, 0, saltBytes, SaltSize, plainTextBytes.Length);
+                Array.Resize(ref saltBytes, saltBytes.Length + cipherTextBytes.Length);
+                Array.Copy(cipherTextBytes, 0, saltBytes, SaltSize, cipherTextBytes.Length);
 
                 return Convert.ToBase64String(saltBytes);
             }
@@ -120,14 +120,14 @@ namespace OutlookMailItemTaskPane.Helpers
         private static string DecryptWithAes(byte[] ciphertextBytes, byte[] keyBytes, byte[] ivBytes)
         {
             using (var aes = new AesManaged())
-            using (var deryptor = aes.CreateDecryptor(keyBytes, ivBytes))
+            using (var decryptor = aes.CreateDecryptor(keyBytes, ivBytes))
             {
                 MemoryStream memoryStream = null;
 
                 try
                 {
                     memoryStream = new MemoryStream(ciphertextBytes);
-                    var cryptoStream = new CryptoStream(memoryStream, deryptor, CryptoStreamMode.Read);
+                    var cryptoStream = new CryptoStream(memoryStream, decryptor, CryptoStreamMode.Read);
                     var streamReader = new StreamReader(cryptoStream);
 
                     return streamReader.ReadToEnd();

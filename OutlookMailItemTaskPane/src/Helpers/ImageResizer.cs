@@ -22,26 +22,26 @@ namespace OutlookMailItemTaskPane.Helpers
 			int destX = 0;
 			int destY = 0;
 
-			float nPercent = 0;
-			float nPercentW = 0;
-			float nPercentH = 0;
+			float scale = 0;
+			float scaleX = 0;
+			float scaleY = 0;
 
-			nPercentW = ((float)width / (float)sourceWidth);
-			nPercentH = ((float)height / (float)sourceHeight);
+			scaleX = ((float)width / sourceWidth);
+			scaleY = ((float)height / sourceHeight);
 
-			if (nPercentH < nPercentW)
+			if (scaleY < scaleX)
 			{
-				nPercent = nPercentH;
-				destX = Convert.ToInt16((width - (sourceWidth * nPercent)) / 2);
+				scale = scaleY;
+				destX = Convert.ToInt16((width - (sourceWidth * scale)) / 2);
 			}
 			else
 			{
-				nPercent = nPercentW;
-				destY = Convert.ToInt16((height - (sourceHeight * nPercent)) / 2);
+				scale = scaleX;
+				destY = Convert.ToInt16((height - (sourceHeight * scale)) / 2);
 			}
 
-			int destWidth = (int)(sourceWidth * nPercent);
-			int destHeight = (int)(sourceHeight * nPercent);
+			int destWidth = (int)(sourceWidth * scale);
+			int destHeight = (int)(sourceHeight * scale);
 
 			// The output is always exactly width by height in 24-bit RGB with no alpha. Clear
 			// fills the unused margins, and transparent areas end up white.
@@ -74,8 +74,7 @@ namespace OutlookMailItemTaskPane.Helpers
 				byte[] imageBytes = ms.ToArray();
 
 				// Convert byte[] to Base64 String
-				string base64String = Convert.ToBase64String(imageBytes);
-				return base64String;
+				return Convert.ToBase64String(imageBytes);
 			}
 		}
 
@@ -85,9 +84,7 @@ namespace OutlookMailItemTaskPane.Helpers
 			{
 				// Convert Image to byte[]
 				image.Save(ms, format);
-				byte[] imageBytes = ms.ToArray();
-
-				return imageBytes;
+				return ms.ToArray();
 			}
 		}
 	}// end class ImageResizer

@@ -68,10 +68,10 @@ namespace OutlookMailItemTaskPane.Helpers
 						// the layout from their configuration.
 						if (appenders[i].GetType() == typeof(log4net.Appender.RollingFileAppender))
 						{
-							RollingFileAppender lFileAppender = (RollingFileAppender)appenders[i];
-							lFileAppender.Layout = patternLayout;
-							lFileAppender.ActivateOptions();
-							log.Info("Loaded appender name = " + appenders[i].Name + "(layout: " + ((log4net.Layout.PatternLayout)lFileAppender.Layout).ConversionPattern + ")");
+							RollingFileAppender fileAppender = (RollingFileAppender)appenders[i];
+							fileAppender.Layout = patternLayout;
+							fileAppender.ActivateOptions();
+							log.Info("Loaded appender name = " + appenders[i].Name + "(layout: " + ((log4net.Layout.PatternLayout)fileAppender.Layout).ConversionPattern + ")");
 						}
 						else
 						{

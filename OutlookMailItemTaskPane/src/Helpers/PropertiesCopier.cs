@@ -25,8 +25,8 @@ namespace OutlookMailItemTaskPane.Helpers
 			{
 				if (destProps.Any(x => x.Name == sourceProp.Name))
 				{
-					var p = destProps.First(x => x.Name == sourceProp.Name);
-					p.SetValue(dest, sourceProp.GetValue(source, null), null);
+					var destProp = destProps.First(x => x.Name == sourceProp.Name);
+					destProp.SetValue(dest, sourceProp.GetValue(source, null), null);
 				}
 			}
 		}

@@ -20,8 +20,7 @@ namespace OutlookMailItemTaskPane.Helpers
 
 			foreach (var ctrl in controls)
 			{
-				bool isValid = IsValid(ctrl);
-				if (!isValid)
+				if (!IsValid(ctrl))
 				{
 					hasValidationErrors = true;
 				}
@@ -59,32 +58,31 @@ namespace OutlookMailItemTaskPane.Helpers
 			do
 			{
 				IEnumerable<FieldInfo> searchResults = eventSourceType.GetFields(BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Instance)
-					.Where(x => x.Name == CancelEventArgsName);
+					.Where(x => x.Name == ValidatingEventFieldName);
 
 
 				foreach (FieldInfo field in searchResults)
 				{
 					//http://stackoverflow.com/questions/91778/how-to-remove-event-handler-from-a-control
-					//The EventHookupCollection is accessed through a non-public property...
-					PropertyInfo propertyInfo = eventSource.GetType().GetProperty(StackOverflowec91778,
+					//The EventHandlerList is accessed through a non-public property...
+					PropertyInfo propertyInfo = eventSource.GetType().GetProperty(EventsPropertyName,
 						BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.FlattenHierarchy);
 
 					//These 2 lines basically replicate what we see in IL ...
-					var eventsHookup = (EventHandlerList)propertyInfo.GetValue(eventSource, null);
+					var eventHandlers = (EventHandlerList)propertyInfo.GetValue(eventSource, null);
 					// The field's value is the key under which the handler list stores the
 					// Validating delegate.
-					var aDelegate = eventsHookup[field.GetValue(eventSource)];
-					if (null != aDelegate)
+					var validatingHandler = eventHandlers[field.GetValue(eventSource)];
+					if (null != validatingHandler)
 					{
-						var delInv = aDelegate.GetInvocationList();
-						foreach (Delegate ValidatingEventHandler in delInv)
+						var invocationList = validatingHandler.GetInvocationList();
+						foreach (Delegate handler in invocationList)
 						{
-							var senderAsControl = eventSource;
 							var cancelEvArgs = new System.ComponentModel.CancelEventArgs() { Cancel = false };
-							object[] handlerMethodArgs = { senderAsControl, cancelEvArgs };
+							object[] handlerMethodArgs = { eventSource, cancelEvArgs };
 							// The handler is called directly with a fresh CancelEventArgs. Its
 							// side effects happen even though no real validation event is raised.
-							ValidatingEventHandler.DynamicInvoke(handlerMethodArgs);
+							handler.DynamicInvoke(handlerMethodArgs);
 							if (cancelEvArgs.Cancel)
 							{
 								return false;
@@ -92,7 +90,7 @@ namespace OutlookMailItemTaskPane.Helpers
 							// Only the first handler in the invocation list runs. Any later
 							// handlers are never called.
 							return true; // only one eventhandler...
-						}//end foreach delegate ValidatingEventHandler bound to the event
+						}//end foreach delegate handler bound to the event
 					}
 				}
 				eventSourceType = eventSourceType.BaseType;
@@ -106,12 +104,12 @@ namespace OutlookMailItemTaskPane.Helpers
 		/// Unfortunalety no Type Class/struct... to use with typeof() can't get' private declaration, only delegate type for binding availible
 		/// So name of the field holding event: cancelEventArgs... could break ...
 		/// </summary>
-		private static readonly string CancelEventArgsName = "EventValidating";
+		private static readonly string ValidatingEventFieldName = "EventValidating";
 
 		/// <summary>
 		/// Name of the non-public property holding the control's event handler list.
 		/// </summary>
-		private static readonly string StackOverflowec91778 = "Events";
+		private static readonly string EventsPropertyName = "Events";
 
 	}
 }

@@ -14,7 +14,7 @@ namespace OutlookMailItemTaskPane.Helpers
 			// string.
 			using (var stringWriter = new StringWriterWithEncoding(Encoding.UTF8))
 			{
-				var ws = new XmlWriterSettings
+				var settings = new XmlWriterSettings
 				{
 					Indent = false,
 					Encoding = Encoding.UTF8,
@@ -23,12 +23,12 @@ namespace OutlookMailItemTaskPane.Helpers
 					NamespaceHandling = NamespaceHandling.OmitDuplicates
 				};
 
-				using (XmlWriter xw = XmlWriter.Create(stringWriter, ws))
+				using (XmlWriter xmlWriter = XmlWriter.Create(stringWriter, settings))
 				{
 					// The framework builds the serializer for T once and reuses it. T must be
 					// serializable by XmlSerializer, or this throws.
 					XmlSerializer serializer = new XmlSerializer(typeof(T));
-					serializer.Serialize(xw, obj);
+					serializer.Serialize(xmlWriter, obj);
 
 					return stringWriter.ToString();
 				}

@@ -55,8 +55,7 @@ namespace OutlookMailItemTaskPane.Models
 			Country countryObj = obj as Country;
 			if (countryObj != null)
 			{
-				Country country = countryObj;
-				return this.Description == country.Description;
+				return this.Description == countryObj.Description;
 			}
 			return false;
 		}

@@ -14,13 +14,12 @@ namespace OutlookMailItemTaskPane.API_Calls.PolicyProviders
         private const int maxRetries = 3;
         public static ISyncPolicy<IRestResponse> Build()
         {
-            var policy = Policy
+            return Policy
                           .Handle<Exception>()
                           .OrResult<IRestResponse>(r => !r.IsSuccessful && !((int)r.StatusCode >= 300 && (int)r.StatusCode <= 399)
                           && r.StatusCode != HttpStatusCode.BadRequest) // Do not attempt a retry with API responses with BadRequest status code
                           .WaitAndRetry(maxRetries, GetSleepDurationProvider(), GetOnRetryAction())
                           .WithPolicyKey("SyncRetryPolicy");
-            return policy;
         }
 
         /// <summary>
@@ -28,13 +27,12 @@ namespace OutlookMailItemTaskPane.API_Calls.PolicyProviders
         /// </summary>
         public static IAsyncPolicy<IRestResponse> BuildAsync()
         {
-            var policy = Policy
+            return Policy
                          .Handle<Exception>()
                           .OrResult<IRestResponse>(r => !r.IsSuccessful && !((int)r.StatusCode >= 300 && (int)r.StatusCode <= 399)
                           && r.StatusCode != HttpStatusCode.BadRequest) // Do not attempt a retry with API responses with BadRequest status code
                          .WaitAndRetryAsync(maxRetries, GetSleepDurationProvider(), GetOnRetryAction())
                          .WithPolicyKey("AsyncRetryPolicy");
-            return policy;
         }
 
         private static Action<DelegateResult<IRestResponse>, TimeSpan, int, Context> GetOnRetryAction()

@@ -36,9 +36,7 @@ namespace OutlookMailItemTaskPane.Fields.Definitions
             if (entity == null)
                 return false;
 
-            CustomDateFieldDefinition other = entity as CustomDateFieldDefinition;
-
-            return (this.FieldName == other.FieldName);
+            return (this.FieldName == entity.FieldName);
         }
         /// <summary>
         /// Throws when FieldName is null, so a definition without a name cannot go into a

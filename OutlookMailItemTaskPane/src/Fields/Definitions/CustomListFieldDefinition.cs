@@ -66,9 +66,7 @@ namespace OutlookMailItemTaskPane.Fields.Definitions
             if (entity == null)
                 return false;
 
-            ListOption other = entity as ListOption;
-
-            return (this.Id == other.Id);
+            return (this.Id == entity.Id);
         }
         /// <summary>
         /// Hashes the Id, as Equals compares it, so equal options get equal hash codes whatever

@@ -45,7 +45,7 @@ namespace OutlookMailItemTaskPane
                         FillDictionaries();
                         if (log.IsDebugEnabled) log.Debug("creating new InspectorWrapper: " + appointment.RequiredAttendees + " " + _host.Email);
                         _inspectorWrapper = new InspectorWrapper(_currentInspector, appointment, _host);
-                        _inspectorWrappersValue.Add(_currentInspector, _inspectorWrapper);
+                        _inspectorWrappers.Add(_currentInspector, _inspectorWrapper);
                         if (log.IsDebugEnabled) log.Debug($"Call SetPluginVisible({true})");
                         SetPluginVisible(true);
                     }

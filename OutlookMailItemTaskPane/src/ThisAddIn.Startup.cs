@@ -23,9 +23,9 @@ namespace OutlookMailItemTaskPane {
 
         private List<Visitor> _visitorsList = new List<Visitor>();
         private Dictionary<string, List<Visitor>> _prileVelVisitorList = new Dictionary<string, List<Visitor>>();
-        private readonly object _prileVeloVisitorListLock = new object();
-        private readonly Dictionary<Inspector, AppointmentItem> _inspectorValues = new Dictionary<Inspector, AppointmentItem>();
-        private readonly Dictionary<Inspector, InspectorWrapper> _inspectorWrappersValue = new Dictionary<Inspector, InspectorWrapper>();
+        private readonly object _prileVelVisitorListLock = new object();
+        private readonly Dictionary<Inspector, AppointmentItem> _appointmentsByInspector = new Dictionary<Inspector, AppointmentItem>();
+        private readonly Dictionary<Inspector, InspectorWrapper> _inspectorWrappers = new Dictionary<Inspector, InspectorWrapper>();
         private readonly Dictionary<string, List<Visitor>> _appointmentVisitorList = new Dictionary<string, List<Visitor>>();
         // Outlook raises events only while their source objects are referenced.
         private Inspectors _inspectors;
@@ -36,8 +36,8 @@ namespace OutlookMailItemTaskPane {
         private InspectorWrapper _inspectorWrapper;
         private Host _host;
         private bool _isPluginButtonVisible;
-        private Folder _folder;
-        private FolderWrapper _folderWrapper;
+        private Folder _calendarFolder;
+        private FolderWrapper _calendarFolderWrapper;
         private System.Windows.Forms.Timer _activationTimer;
         private TimerWrapper _eventTimerWrapper;
         private TimerWrapper _timezoneTimerWrapper;
@@ -89,9 +89,9 @@ namespace OutlookMailItemTaskPane {
                 _inspectors = this.Application.Inspectors;
                 _inspectors.NewInspector += Inspectors_NewInspector;
                 var session = this.Application.GetNamespace("MAPI");
-                _folderWrapper = new FolderWrapper { Folder = session.GetDefaultFolder(OlDefaultFolders.olFolderCalendar) as Folder };
-                _folder = _folderWrapper.Folder;
-                _folderWrapper.Folder.BeforeItemMove += ThisAddIn_BeforeItemMove;
+                _calendarFolderWrapper = new FolderWrapper { Folder = session.GetDefaultFolder(OlDefaultFolders.olFolderCalendar) as Folder };
+                _calendarFolder = _calendarFolderWrapper.Folder;
+                _calendarFolderWrapper.Folder.BeforeItemMove += ThisAddIn_BeforeItemMove;
                 _deletedItemsFolder = session.GetDefaultFolder(OlDefaultFolders.olFolderDeletedItems) as Folder;
                 _deletedItemsFolder.BeforeItemMove += ThisAddIn_BeforeItemMove;
                 _explorer = this.Application.ActiveExplorer();
@@ -108,7 +108,7 @@ namespace OutlookMailItemTaskPane {
                         DetermineTranslations();
                         InitializeRuleSets();
                         PreloadExchangeUsers();
-                        Check4Update(PrileVelRestClient.Instance.GetSetupVersion());
+                        CheckForUpdate(PrileVelRestClient.Instance.GetSetupVersion());
                     }
                 }
             } catch (System.Exception ex) {
@@ -196,30 +196,30 @@ namespace OutlookMailItemTaskPane {
             if (log.IsInfoEnabled) log.Info("Enriching all Visitors with PRIME company data in background...");
             // A new dictionary is created on every call under the lock, so entries from an earlier
             // meeting never carry over.
-            lock (_prileVeloVisitorListLock) _prileVelVisitorList = new Dictionary<string, List<Visitor>>();
+            lock (_prileVelVisitorListLock) _prileVelVisitorList = new Dictionary<string, List<Visitor>>();
             foreach (var recipient in recipients.Cast<global::Microsoft.Office.Interop.Outlook.Recipient>()) {
                 // The key is the recipient's email domain, not the full address. Recipients with
                 // the same domain share one entry, and each later one resets it to an empty list.
-                var recipientEmailAddress = MailItemHelper.GetRecipientEmailDomain(recipient);
+                var recipientEmailDomain = MailItemHelper.GetRecipientEmailDomain(recipient);
 
                 // This is written under the same lock as the reset above, so the replacement and
                 // the per-key writes do not interleave.
-                lock (_prileVeloVisitorListLock) _prileVelVisitorList[recipientEmailAddress] = new List<Visitor>();
+                lock (_prileVelVisitorListLock) _prileVelVisitorList[recipientEmailDomain] = new List<Visitor>();
 
                 // Only a visitor with an Id counts as known to the service. A matching email with
                 // no Id is treated as not found.
-                var newVisitor = _visitorsList.FirstOrDefault(v => {
+                var knownVisitor = _visitorsList.FirstOrDefault(v => {
                     return v.Email.ToLower() == OutlookHelper.GetRecipientEmail(recipient).ToLower() &&
                            v.Id.HasValue;
                 });
 
-                if (newVisitor != null) {
+                if (knownVisitor != null) {
                     // The company data is requested at once, on this thread, for every recipient
                     // already known to the service, and the entry holds the visitor, so it is
                     // looked up again below instead of added.
-                    if(log.IsInfoEnabled) log.Info($"PRIME already knows person '{newVisitor.Email}' with companyId '{newVisitor.ErpNo}'");
-                    var companyfound = PrileVelRestClient.Instance.RequestCompanyData(newVisitor);
-                    lock (_prileVeloVisitorListLock) _prileVelVisitorList[recipientEmailAddress].Add(newVisitor);
+                    if(log.IsInfoEnabled) log.Info($"PRIME already knows person '{knownVisitor.Email}' with companyId '{knownVisitor.ErpNo}'");
+                    PrileVelRestClient.Instance.RequestCompanyData(knownVisitor);
+                    lock (_prileVelVisitorListLock) _prileVelVisitorList[recipientEmailDomain].Add(knownVisitor);
                 }
             }
 
@@ -270,13 +270,13 @@ namespace OutlookMailItemTaskPane {
                                             if (log.IsDebugEnabled) log.Debug($"Replace temporary added visitor with email '{visitor.Email}' in visitorList with prileVel visitor {visitor.Id}...");
                                             // The match ignores case through ToLower on both sides,
                                             // because addresses may differ only in case.
-                                            var visitorTemp = _visitorsList.FirstOrDefault(i => i.Email.ToLower() == visitor.Email.ToLower());
-                                            if (visitorTemp != null) {
+                                            var placeholderVisitor = _visitorsList.FirstOrDefault(i => i.Email.ToLower() == visitor.Email.ToLower());
+                                            if (placeholderVisitor != null) {
                                                 // The record is replaced at the same index, so the list
                                                 // keeps its order and its length.
-                                                var ind = _visitorsList.IndexOf(visitorTemp);
-                                                if(ind != -1)
-                                                    _visitorsList[ind] = visitor;
+                                                var index = _visitorsList.IndexOf(placeholderVisitor);
+                                                if(index != -1)
+                                                    _visitorsList[index] = visitor;
 
                                                 _prileVelVisitorList[email].Add(visitor);
                                             } else {

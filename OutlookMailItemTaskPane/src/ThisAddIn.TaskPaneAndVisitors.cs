@@ -55,7 +55,7 @@ namespace OutlookMailItemTaskPane
 							_inspectorWrapper = new InspectorWrapper(_currentInspector, _appointmentItem, _host);
 							// Add throws if this inspector already has a wrapper; the exception is
 							// only logged and the button visibility is not updated.
-							_inspectorWrappersValue.Add(_currentInspector, _inspectorWrapper);
+							_inspectorWrappers.Add(_currentInspector, _inspectorWrapper);
 
 							if (log.IsDebugEnabled) log.Debug($"Call SetPluginVisible({_visitorsList.Count > 0})");
 							SetPluginVisible(_visitorsList.Count > 0);
@@ -93,11 +93,11 @@ namespace OutlookMailItemTaskPane
 							_inspectorWrapper = new InspectorWrapper(_currentInspector, _appointmentItem, _host);
 							// Remove before Add because Dictionary.Add throws on a duplicate key
 							// when the inspector already had a wrapper.
-							if (_inspectorWrappersValue.ContainsKey(_currentInspector))
+							if (_inspectorWrappers.ContainsKey(_currentInspector))
 							{
-								_inspectorWrappersValue.Remove(_currentInspector);
+								_inspectorWrappers.Remove(_currentInspector);
 							}
-							_inspectorWrappersValue.Add(_currentInspector, _inspectorWrapper);
+							_inspectorWrappers.Add(_currentInspector, _inspectorWrapper);
 
 							if (log.IsDebugEnabled) log.Debug($"Call SetPluginVisible({true})");
 							SetPluginVisible(true);
@@ -135,11 +135,11 @@ namespace OutlookMailItemTaskPane
 								// no longer EXPECTED. Example: visit visitors {A: ARRIVED, B:
 								// EXPECTED} with list {A, B, C} gives [A].
 								List<Visitor> visitors = visit.Visitors.VisitorList
-									.SelectMany(id => _visitorsList, (id, visitor) => new
+									.SelectMany(visitVisitor => _visitorsList, (visitVisitor, visitor) => new
 									{
-										id,
+										visitVisitor,
 										visitor
-									}).Where(b => b.id.Status != VisitorStatus.EXPECTED && b.id.Id == b.visitor.Id).Select(b => b.visitor).ToList();
+									}).Where(pair => pair.visitVisitor.Status != VisitorStatus.EXPECTED && pair.visitVisitor.Id == pair.visitor.Id).Select(pair => pair.visitor).ToList();
 
 								Recipients recipients = _appointmentItem.Recipients;
 								var outlookVisitors = new List<Visitor>();
@@ -156,23 +156,22 @@ namespace OutlookMailItemTaskPane
 
 									// One REST call per external recipient on the UI thread,
 									// repeated on every tick while the visit is in progress.
-									Visitors visitsForEmail = PrileVelRestClient.Instance.GetVisitors(email);
+									Visitors visitorsForEmail = PrileVelRestClient.Instance.GetVisitors(email);
 
-									if (visitsForEmail != null)
+									if (visitorsForEmail != null)
 									{
-										if (visitsForEmail.VisitorList.Count == 0)
+										if (visitorsForEmail.VisitorList.Count == 0)
 										{
 											// Email not known in prileVel
-											var prileVelVisitor = new Visitor(email);
-											outlookVisitors.Add(prileVelVisitor);
+											outlookVisitors.Add(new Visitor(email));
 										}
 										else
 										{
-											foreach (Visitor splittedVisit in visitsForEmail.VisitorList)
+											foreach (Visitor foundVisitor in visitorsForEmail.VisitorList)
 											{
-												splittedVisit.GetCompany();
+												foundVisitor.GetCompany();
 											}
-											outlookVisitors.AddRange(visitsForEmail.VisitorList);
+											outlookVisitors.AddRange(visitorsForEmail.VisitorList);
 										}
 									}
 								}
@@ -183,9 +182,8 @@ namespace OutlookMailItemTaskPane
 								// Trying to remove visitor...
 								if (removedVisitors.Count != 0)
 								{
-									var test = DialogHandler.ShowPrileVelErrorMessage($"You're not allowed to to remove visitors (visitId: {visit.Id}).",
-										Properties.Settings.Default.removeVisitorNotAllowed + "\n" + Properties.Settings.Default.pleaseContact);
-									if (test == DialogResult.OK)
+									if (DialogHandler.ShowPrileVelErrorMessage($"You're not allowed to to remove visitors (visitId: {visit.Id}).",
+										Properties.Settings.Default.removeVisitorNotAllowed + "\n" + Properties.Settings.Default.pleaseContact) == DialogResult.OK)
 									{
 										// Each removed visitor is added back as a required
 										// attendee by email, which undoes the removal; each
@@ -268,7 +266,7 @@ namespace OutlookMailItemTaskPane
 							if (log.IsDebugEnabled) log.Debug($"Call SetPluginVisible({false})");
 							SetPluginVisible(false);
 
-							_inspectorWrappersValue.Remove(_currentInspector);
+							_inspectorWrappers.Remove(_currentInspector);
 						}
 					}
 					// Runs after both branches, including when the pane was just hidden.
@@ -303,7 +301,7 @@ namespace OutlookMailItemTaskPane
 		/// </summary>
 		private void FillDictionaries()
 		{
-			_inspectorValues[_currentInspector] = _appointmentItem;
+			_appointmentsByInspector[_currentInspector] = _appointmentItem;
 			if (_appointmentItem.GlobalAppointmentID != null)
 				_appointmentVisitorList[_appointmentItem.GlobalAppointmentID] = _visitorsList;
 		}
@@ -427,36 +425,36 @@ namespace OutlookMailItemTaskPane
 				SynchronizationContext uiThread = SynchronizationContext.Current ?? new WindowsFormsSynchronizationContext();
 				ThreadPool.QueueUserWorkItem(x =>
 				{
-					Visitors visitsForEmail = PrileVelRestClient.Instance.GetVisitors(email);
+					Visitors visitorsForEmail = PrileVelRestClient.Instance.GetVisitors(email);
 					// Their companies are looked up here too, so that no request holds up the UI thread.
-					visitsForEmail?.VisitorList?.ForEach(splittedVisit => splittedVisit.GetCompany());
+					visitorsForEmail?.VisitorList?.ForEach(foundVisitor => foundVisitor.GetCompany());
 
 					uiThread.Post(y =>
 					{
-						if (visitsForEmail != null && visitsForEmail.VisitorList.Count > 0)
+						if (visitorsForEmail != null && visitorsForEmail.VisitorList.Count > 0)
 						{
-							if (log.IsDebugEnabled) log.Debug($"{visitsForEmail.VisitorList.Count} visitors for email '{email}' found in prileVel!");
+							if (log.IsDebugEnabled) log.Debug($"{visitorsForEmail.VisitorList.Count} visitors for email '{email}' found in prileVel!");
 							_prileVelVisitorList[email].Clear();
 
-							foreach (Visitor splittedVisit in visitsForEmail.VisitorList)
+							foreach (Visitor foundVisitor in visitorsForEmail.VisitorList)
 							{
-								if (log.IsDebugEnabled) log.Debug($"Replace temporary added visitor with email '{splittedVisit.Email}' in visitorList with prileVel visitor {splittedVisit.Id}...");
+								if (log.IsDebugEnabled) log.Debug($"Replace temporary added visitor with email '{foundVisitor.Email}' in visitorList with prileVel visitor {foundVisitor.Id}...");
 								// Matches the placeholder by case-insensitive email. One email can map
 								// to several service visitors; only the first replaces the
 								// placeholder, since the placeholder is gone after that and later
 								// matches find the replaced entry instead.
-								Visitor orgVisitor = _visitorsList.FirstOrDefault(i => i.Email.ToLower() == splittedVisit.Email.ToLower());
-								if (orgVisitor != null)
+								Visitor placeholderVisitor = _visitorsList.FirstOrDefault(i => i.Email.ToLower() == foundVisitor.Email.ToLower());
+								if (placeholderVisitor != null)
 								{
-									int index = _visitorsList.IndexOf(orgVisitor);
+									int index = _visitorsList.IndexOf(placeholderVisitor);
 									if (index != -1)
-										_visitorsList[index] = splittedVisit;
+										_visitorsList[index] = foundVisitor;
 
-									_prileVelVisitorList[email].Add(splittedVisit);
+									_prileVelVisitorList[email].Add(foundVisitor);
 								}
 								else
 								{
-									log.Warn($"No visitor found in visitorList with email '{splittedVisit.Email}'???");
+									log.Warn($"No visitor found in visitorList with email '{foundVisitor.Email}'???");
 								}
 							}
 						}

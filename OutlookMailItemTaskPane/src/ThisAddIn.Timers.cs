@@ -61,20 +61,20 @@ namespace OutlookMailItemTaskPane
                     if (activeWindow != null && activeWindow.CurrentItem is AppointmentItem)
                     {
 
-                        AppointmentItem oItem = (AppointmentItem)activeWindow.CurrentItem;
-                        if(log.IsDebugEnabled) log.Debug("ActivationTimerTick triggered for appointmentitem ID: " + oItem.GlobalAppointmentID);
+                        AppointmentItem appointmentItem = (AppointmentItem)activeWindow.CurrentItem;
+                        if(log.IsDebugEnabled) log.Debug("ActivationTimerTick triggered for appointmentitem ID: " + appointmentItem.GlobalAppointmentID);
 
-                        // Only inspectors already recorded in _inspectorValues are used; an
+                        // Only inspectors already recorded in _appointmentsByInspector are used; an
                         // untracked window leaves the previous appointment current.
-                        if (_inspectorValues.ContainsKey(activeWindow))
+                        if (_appointmentsByInspector.ContainsKey(activeWindow))
                         {
-                            _appointmentItem = _inspectorValues[activeWindow];
+                            _appointmentItem = _appointmentsByInspector[activeWindow];
                             if (log.IsDebugEnabled) log.Debug("Using appointmentitem with ID: " + _appointmentItem.GlobalAppointmentID);
 
                             _currentInspector = activeWindow;
-                            if (log.IsDebugEnabled) log.Debug($"Call SetPluginVisible({_inspectorWrappersValue.ContainsKey(activeWindow)})");
+                            if (log.IsDebugEnabled) log.Debug($"Call SetPluginVisible({_inspectorWrappers.ContainsKey(activeWindow)})");
                             // The pane is shown only for inspectors that have a wrapper entry.
-                            SetPluginVisible(_inspectorWrappersValue.ContainsKey(activeWindow));
+                            SetPluginVisible(_inspectorWrappers.ContainsKey(activeWindow));
                             if (log.IsDebugEnabled) log.Debug("Global appointmentitem ID: " + _appointmentItem.GlobalAppointmentID);
                             // Without a GlobalAppointmentID, or with one that has no entry in
                             // _appointmentVisitorList, the appointment gets an empty list.

@@ -29,7 +29,7 @@ namespace OutlookMailItemTaskPane
 {
     public sealed partial class ThisAddIn
     {
-        public Dictionary<Inspector, InspectorWrapper> InspectorWrappers => _inspectorWrappersValue;
+        public Dictionary<Inspector, InspectorWrapper> InspectorWrappers => _inspectorWrappers;
 
         public Dictionary<string, List<Visitor>> AppointmentVisitorsList => _appointmentVisitorList;
 
@@ -47,7 +47,7 @@ namespace OutlookMailItemTaskPane
             return !wow64Process;
         }
 
-        private void Check4Update(string availableSetupVersion)
+        private void CheckForUpdate(string availableSetupVersion)
         {
             var curVersion = VersionHelper.GetVersion(Settings.Default.labelAboutVersion, Assembly.GetExecutingAssembly());
             var is64Bit = Is64BitProcess();
@@ -56,28 +56,27 @@ namespace OutlookMailItemTaskPane
             log.Info($"current version: {Regex.Replace(curVersion, "([A-Za-z: ])*(.*)", "$2")}  -  available setup version: {Regex.Replace(availableSetupVersion, "([A-Za-z: ])*(.*)", "$2")}");
             if (VersionHelper.CompareVersions(curVersion, availableSetupVersion) == 1)
             {
-                var result = DialogHandler.ShowQuestion("There is a new version of the plugin available.  Do you want to update?", Settings.Default.updateQuestionMessage, Settings.Default.updateQuestionTitle);
-                if (result == DialogResult.Yes)
+                if (DialogHandler.ShowQuestion("There is a new version of the plugin available.  Do you want to update?", Settings.Default.updateQuestionMessage, Settings.Default.updateQuestionTitle) == DialogResult.Yes)
                 {
-                    var installationLogFilePath = $"{Path.Combine(Path.GetTempPath(), "prileVel Outlook plugin", "logs")}";
+                    var installationLogDirectory = Path.Combine(Path.GetTempPath(), "prileVel Outlook plugin", "logs");
                     try
                     {
-                        Directory.CreateDirectory(installationLogFilePath);
+                        Directory.CreateDirectory(installationLogDirectory);
                     }
                     catch (Exception ex)
                     {
-                        DialogHandler.ShowInformationMessage($"Error while creating installation log file path {installationLogFilePath}", string.Format(Settings.Default.folderCreationFailedMessage, installationLogFilePath), Settings.Default.updateErrorTitle, ex);
+                        DialogHandler.ShowInformationMessage($"Error while creating installation log file path {installationLogDirectory}", string.Format(Settings.Default.folderCreationFailedMessage, installationLogDirectory), Settings.Default.updateErrorTitle, ex);
                     }
-                    var installationLogFileLocation = $"{Path.Combine(installationLogFilePath, "prileVelOutlookPluginSetup_autoUpdate_" + DateTime.Now.ToString("yyyyMMdd_hhmmss"))}.log";
+                    var installationLogFileLocation = $"{Path.Combine(installationLogDirectory, "prileVelOutlookPluginSetup_autoUpdate_" + DateTime.Now.ToString("yyyyMMdd_hhmmss"))}.log";
                     var setupLocationUrl = PrileVelRestClient.Instance.GetSetupFileLocation(is64Bit);
-                    var downloadedSetupLocation = $"{Path.Combine(Path.GetTempPath(), (is64Bit ? Settings.Default.setup64Filename : Settings.Default.setupFilename))}";
+                    var downloadedSetupLocation = Path.Combine(Path.GetTempPath(), (is64Bit ? Settings.Default.setup64Filename : Settings.Default.setupFilename));
                     using (var client = new WebClient())
                     {
                         log.Info($"Downloading new installer: {setupLocationUrl}");
                         client.DownloadFile(setupLocationUrl, downloadedSetupLocation);
                     }
                     Process process = null;
-                    var statusCode = -1;
+                    var exitCode = -1;
                     try
                     {
                         // no quotation marks on nothing values please!
@@ -88,16 +87,16 @@ namespace OutlookMailItemTaskPane
                         // In addition to A, P, O and S, this REINSTALLMODE option causes an install to replace files that are missing or invalid in the installation with the version obtained from the install source.
                         // Note that during self-repair operations (for example, repair was used because a desktop icon is missing), if the internal logic determines that a new version of a file is available, it will reinstall that file.
                         var msiExecArgs = $"/i \"{downloadedSetupLocation}\" REINSTALLMODE=amus /qn /norestart /l*vx! \"{installationLogFileLocation}\"";
-                        statusCode = RunMsiExec(ref process, Path.GetTempPath(), msiExecArgs);
-                        if (statusCode == 0)
+                        exitCode = RunMsiExec(ref process, Path.GetTempPath(), msiExecArgs);
+                        if (exitCode == 0)
                         {
-                            DialogHandler.ShowInformationMessage($"Update to {availableSetupVersion} succesfully finished. (Exit code: {statusCode})", Settings.Default.updateFinishedMessage, Settings.Default.updateQuestionTitle);
+                            DialogHandler.ShowInformationMessage($"Update to {availableSetupVersion} succesfully finished. (Exit code: {exitCode})", Settings.Default.updateFinishedMessage, Settings.Default.updateQuestionTitle);
                         }
                         else
                         {
-                            var lastSystemError = new Win32Exception(statusCode).Message;
+                            var lastSystemError = new Win32Exception(exitCode).Message;
                             log.Info($"Check https://msdn.microsoft.com/en-us/library/windows/desktop/ms681381(v=vs.85).aspx for more info about system error codes...");
-                            DialogHandler.ShowPrileVelErrorMessage($"Update to {availableSetupVersion} finished with a failure. (Exit code: {statusCode})", $"{Settings.Default.updateErrorMessage}\r\n\r\n{statusCode}: {lastSystemError}", Settings.Default.updateErrorTitle, null);
+                            DialogHandler.ShowPrileVelErrorMessage($"Update to {availableSetupVersion} finished with a failure. (Exit code: {exitCode})", $"{Settings.Default.updateErrorMessage}\r\n\r\n{exitCode}: {lastSystemError}", Settings.Default.updateErrorTitle, null);
                         }
                     }
                     catch (Win32Exception ex)
@@ -107,7 +106,7 @@ namespace OutlookMailItemTaskPane
                     }
                     catch (Exception ex)
                     {
-                        DialogHandler.ShowPrileVelErrorMessage($"Error on installing update (Exit code: {statusCode})", Settings.Default.updateErrorMessage, Settings.Default.updateErrorTitle, ex);
+                        DialogHandler.ShowPrileVelErrorMessage($"Error on installing update (Exit code: {exitCode})", Settings.Default.updateErrorMessage, Settings.Default.updateErrorTitle, ex);
                     }
                     finally
                     {
@@ -120,7 +119,7 @@ namespace OutlookMailItemTaskPane
             }
         }
 
-        private static int RunMsiExec(ref Process process, string workingDirectory, string command)
+        private static int RunMsiExec(ref Process process, string workingDirectory, string arguments)
         {
             if (process == null)
             {
@@ -128,7 +127,7 @@ namespace OutlookMailItemTaskPane
             }
             process.StartInfo.WorkingDirectory = workingDirectory ?? "";
             process.StartInfo.FileName = "msiexec.exe";
-            process.StartInfo.Arguments = command;
+            process.StartInfo.Arguments = arguments;
             process.StartInfo.CreateNoWindow = false;
             process.StartInfo.UseShellExecute = true;
             process.StartInfo.Verb = "runas";
@@ -159,7 +158,7 @@ namespace OutlookMailItemTaskPane
             var calendarFolder = Application.GetNamespace("MAPI").GetDefaultFolder(OlDefaultFolders.olFolderCalendar) as Folder;
             if (calendarFolder == null) return;
             if (!(newFolder is Folder folder) || folder.EntryID != calendarFolder.EntryID) return;
-            _folder = _folderWrapper.Folder;
+            _calendarFolder = _calendarFolderWrapper.Folder;
         }
 
         private void ThisAddIn_BeforeItemMove(object item, MAPIFolder moveTo, ref bool cancel)
@@ -171,20 +170,20 @@ namespace OutlookMailItemTaskPane
             if (visit == null) return;
             
             var serverSideVisit = PrileVelRestClient.Instance.GetVisit(visit.Id?.ToString());
-            var localDbVisit = serverSideVisit ?? visit;
+            var currentVisit = serverSideVisit ?? visit;
 
             // Check if the 'StartTime' should be editable
-            if (localDbVisit.Editable && !localDbVisit.StartDateTime.Editable && moveTo.EntryID == _folder.EntryID)
+            if (currentVisit.Editable && !currentVisit.StartDateTime.Editable && moveTo.EntryID == _calendarFolder.EntryID)
             {
-                if (DialogHandler.ShowPrileVelErrorMessage($"You're not allowed to change the start time of a visit that's in progress (visitId: {localDbVisit.Id})", $"{Settings.Default.changeStartTimeOfVisitInProgress}\n{Settings.Default.pleaseContact}") == DialogResult.OK)
+                if (DialogHandler.ShowPrileVelErrorMessage($"You're not allowed to change the start time of a visit that's in progress (visitId: {currentVisit.Id})", $"{Settings.Default.changeStartTimeOfVisitInProgress}\n{Settings.Default.pleaseContact}") == DialogResult.OK)
                 {
                     cancel = true;
                 }
             }
-            // prevent moving an Appointment to _folder which was already finished
-            if (!localDbVisit.Editable && moveTo.EntryID == _folder.EntryID)
+            // prevent moving an Appointment to _calendarFolder which was already finished
+            if (!currentVisit.Editable && moveTo.EntryID == _calendarFolder.EntryID)
             {
-                if (DialogHandler.ShowPrileVelErrorMessage($"You're not allowed to change the start time of a visit that's finished (visitId: {localDbVisit.Id})", $"{Settings.Default.changeTimeOfPassedVisit}{Environment.NewLine}{Settings.Default.pleaseContact}") == DialogResult.OK)
+                if (DialogHandler.ShowPrileVelErrorMessage($"You're not allowed to change the start time of a visit that's finished (visitId: {currentVisit.Id})", $"{Settings.Default.changeTimeOfPassedVisit}{Environment.NewLine}{Settings.Default.pleaseContact}") == DialogResult.OK)
                 {
                     cancel = true;
                 }
@@ -192,7 +191,7 @@ namespace OutlookMailItemTaskPane
             
             var deletedFolder = Application.GetNamespace("MAPI").GetDefaultFolder(OlDefaultFolders.olFolderDeletedItems) as Folder;
             if (deletedFolder == null) return;
-            if (localDbVisit.Status != VisitStatus.EXPECTED || moveTo.EntryID != deletedFolder.EntryID) return;
+            if (currentVisit.Status != VisitStatus.EXPECTED || moveTo.EntryID != deletedFolder.EntryID) return;
             try
             {
                 if (serverSideVisit != null)
@@ -329,8 +328,7 @@ namespace OutlookMailItemTaskPane
             _cancelTimerWrapper.ShouldTimerStart = false;
 
             var visit = XmlHelper.Deserialize<Visit>(_appointmentItem.UserProperties[ApplicationSettings.VISIT]?.Value);
-            var localDbVisit = PrileVelRestClient.Instance.GetVisit(visit.Id?.ToString());
-            visit = localDbVisit ?? visit;
+            visit = PrileVelRestClient.Instance.GetVisit(visit.Id?.ToString()) ?? visit;
 
 
             if (visit.Status == VisitStatus.EXPECTED)

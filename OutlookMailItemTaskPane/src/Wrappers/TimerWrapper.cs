@@ -8,11 +8,11 @@ namespace OutlookMailItemTaskPane.Wrappers
         public bool ShouldTimerStart { get; set; }
 
         /// <summary>
-        /// Tick is in milliseconds; values below 1 make Interval throw.
+        /// The interval is in milliseconds; values below 1 make Interval throw.
         /// </summary>
-        public TimerWrapper(int Tick)
+        public TimerWrapper(int interval)
         {
-            Timer = new Timer { Interval = Tick };
+            Timer = new Timer { Interval = interval };
             ShouldTimerStart = true;
         }
     }
